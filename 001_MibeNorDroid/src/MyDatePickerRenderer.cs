@@ -1,0 +1,19 @@
+using Android.Content;
+using Android.Graphics.Drawables;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace MibeNor.Droid
+{
+    class MyDatePickerRenderer : DatePickerRenderer
+    {
+        public MyDatePickerRenderer(Context context) : base(context)
+        {}
+        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+        {
+            base.OnElementChanged(e);
+            // Only the text colour changes; the background stays the platform default.
+            Control.SetTextColor(Color.FromHex("#FEE5D9").ToAndroid());
+        }
+    }
+}

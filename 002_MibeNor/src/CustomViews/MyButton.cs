@@ -1,0 +1,19 @@
+using MibeNor.Classes.Static;
+using Xamarin.Forms;
+
+namespace MibeNor.CustomViews
+{
+    /// <summary>
+    /// Button with the app's fixed width, colours and rounded corners.
+    /// </summary>
+    internal class MyButton : Button
+    {
+        public MyButton()
+        {
+            WidthRequest = DeviceHelper.ButtonsMaxWidth;
+            BackgroundColor = Color.FromHex("#77726F");
+            TextColor = Color.FromHex("#FFFFFF");
+            CornerRadius = 15;
+        }
+    }
+}
