@@ -15,7 +15,7 @@ namespace MibeNor
 
             // Analytics and device details are set up before the message handlers that may record
             // registration results.
-            AppCenterManager.Init("<APPCENTER_IOS_APP_SECRET>", "<APPCENTER_ANDROID_APP_SECRET>");
+            AppCenterManager.Init("<APPCENTER_ANDROID_APP_SECRET>", "<APPCENTER_IOS_APP_SECRET>");
             DeviceHelper.Init();
 
             RegisterToMessagingCenter();

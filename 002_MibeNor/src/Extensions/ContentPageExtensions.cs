@@ -20,7 +20,7 @@ namespace MibeNor.Extensions
         /// </summary>
         public static async Task ManageBaseLogInManagerResponse(this ContentPage page, LogInManagerResponse response)
         {
-            if (response == LogInManagerResponse.NoInternet)
+            if (response == LogInManagerResponse.NoInternetConnection)
             {
                 await page.ShowNoInternet();
                 return;

@@ -14,6 +14,9 @@ namespace MibeNor.Helpers
 {
     internal class ApiHelper
     {
+        // Read once: the environment variable API_BASE_URL points the app at another server.
+        private static readonly string BaseUrl = Environment.GetEnvironmentVariable("API_BASE_URL") ?? "https://api.garsalin365.com/";
+
         /// <summary>
         /// Every GET template takes the session token as {0}. The arguments are formatted in
         /// without URL escaping.
@@ -275,7 +278,7 @@ namespace MibeNor.Helpers
                 //For more, than 150 seconds need for server operation
                 client.Timeout = TimeSpan.FromSeconds(200);
             }
-            var baseUrl = "https://api.garsalin365.com/";
+            var baseUrl = BaseUrl;
 
             T result;
             try
@@ -316,7 +319,7 @@ namespace MibeNor.Helpers
         /// </summary>
         private async Task<T> SendAsync<T>(HttpMethod methodType, string method, string jsonData, bool longTask) where T : NewApiResponse, new()
         {
-            var baseUrl = "https://api.garsalin365.com/";
+            var baseUrl = BaseUrl;
             var client = new HttpClient
             {
                 BaseAddress = new Uri(baseUrl)

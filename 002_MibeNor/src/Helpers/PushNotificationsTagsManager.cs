@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using MibeNor.Classes.Static;
-using MibeNor.Helpers.OfflineDatabase;
 using MibeNor.Interfaces;
 using Xamarin.Forms;
 

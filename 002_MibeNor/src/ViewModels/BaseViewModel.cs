@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using PropertyChanged;
+using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
 namespace MibeNor.ViewModels
@@ -8,10 +8,28 @@ namespace MibeNor.ViewModels
     /// Base for the screen view models: holds the page title, the outer margin of the page root and
     /// a loading flag, with change notification woven in for every public property.
     /// </summary>
-    [ImplementPropertyChanged]
     internal abstract class BaseViewModel : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// The properties whose hand-written setters notify through InvokeUiMethod.
+        /// </summary>
+        protected enum Prop
+        {
+            ActivationCode, B2BPassword, Customer, CustomerCode, CustomerPoints, CustomerPointsEver,
+            FinalButtonText, FinalStepInstuctions, Html, IsLoggingIn, IsRetrievingCustomer,
+            IsTryingToLogin, IsValidatingCode, LabelMargin, LabelText, LogoutMargin, Offers, OffersMargin,
+            OffersTitle, PrivacyPolicyMargin, QrCodeContent, Rank1Image, Rank1Name, Rank2Image, Rank2Name,
+            Rank3Image, Rank3Name, RanksAreVisible, RedeemVoucher1, RedeemVoucher2, RedeemVoucher3,
+            SecondStepInstuctions, SelectedPage, ShowLabel, ShowLoading, ShowOffers, UserName,
+            View1IsVisible, View2IsVisible, View3IsVisible
+        }
+
+        protected void InvokeUiMethod(Prop property) => OnPropertyChanged(property.ToString());
+
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null) =>
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         public string Title { get; private set; }
 

@@ -7,7 +7,6 @@ using Xamarin.Forms.Maps;
 
 namespace MibeNor.ViewModels
 {
-    [ImplementPropertyChanged]
     internal class ContactUsPageViewModel : BaseViewModel
     {
         public ObservableCollection<Pin> MapPins { get; set; }

@@ -13,7 +13,6 @@ namespace MibeNor.ViewModels
     /// Base for screens that pick a country and one of its dialling codes; the list starts with a
     /// placeholder entry whose code is "-----".
     /// </summary>
-    [ImplementPropertyChanged]
     internal abstract class CountriesViewModel : BaseViewModel
     {
         public ObservableCollection<Country> Countries { get; set; }

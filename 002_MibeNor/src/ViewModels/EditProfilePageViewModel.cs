@@ -12,7 +12,6 @@ namespace MibeNor.ViewModels
     /// Edits gender, birth date, email, shoe interests and opt-ins; each value is copied into an
     /// Original field so changes can be detected.
     /// </summary>
-    [ImplementPropertyChanged]
     internal class EditProfilePageViewModel : BaseViewModel
     {
         public ObservableCollection<GenderClass> GenderList { get; set; }

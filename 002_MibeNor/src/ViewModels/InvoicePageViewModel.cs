@@ -4,7 +4,6 @@ using MibeNor.Resources;
 
 namespace MibeNor.ViewModels
 {
-    [ImplementPropertyChanged]
     internal class InvoicePageViewModel : BaseViewModel
     {
         public CustomerInvoice Invoice { get; private set; }

@@ -10,7 +10,6 @@ using MibeNor.Resources;
 
 namespace MibeNor.ViewModels
 {
-    [ImplementPropertyChanged]
     internal class ListInvoicesPageViewModel : BaseViewModel
     {
         /// <summary>

@@ -9,7 +9,6 @@ namespace MibeNor.ViewModels
     /// <summary>
     /// Sign-in screen; fills in remembered credentials and sets margins for the device.
     /// </summary>
-    [ImplementPropertyChanged]
     internal class LogInPageViewModel : BaseViewModel
     {
         public Thickness LogoMargin { get; private set; }

@@ -2,7 +2,6 @@ using System;
 using MibeNor.CustomViews;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using MibeNor.Views.PopupViews;
 

@@ -24,13 +24,13 @@ namespace MibeNor.Views.Offers
             switch (type)
             {
                 case OfferType.Men:
-                    ViewModel.InitTitle(Resources.AppStrings.Men);
+                    ViewModel.InitTitle(global::MibeNor.Resources.AppStrings.Men);
                     break;
                 case OfferType.Women:
-                    ViewModel.InitTitle(Resources.AppStrings.Women);
+                    ViewModel.InitTitle(global::MibeNor.Resources.AppStrings.Women);
                     break;
                 default:
-                    ViewModel.InitTitle(Resources.AppStrings.Kids);
+                    ViewModel.InitTitle(global::MibeNor.Resources.AppStrings.Kids);
                     break;
             }
         }

@@ -1,11 +1,9 @@
 using MibeNor.Classes.Common;
-using MibeNor.Classes.Specialized;
 using MibeNor.CustomViews;
 using MibeNor.Extensions;
 using MibeNor.Resources;
 using MibeNor.ViewModels;
 using MibeNor.Views.SignUp;
-using MibeNor.Views.Standard;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
