@@ -1,5 +1,7 @@
 using MibeNor.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MibeNor.Droid.BackButtonHandler))]
+
 namespace MibeNor.Droid
 {
     class BackButtonHandler : IBackButtonPressed

@@ -4,6 +4,8 @@ using MibeNor.Classes.Common;
 using MibeNor.Interfaces;
 using ILocalize = MibeNor.Interfaces.ILocalize;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MibeNor.Droid.Localize))]
+
 namespace MibeNor.Droid
 {
     class Localize : ILocalize

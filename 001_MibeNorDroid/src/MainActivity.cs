@@ -35,7 +35,7 @@ namespace MibeNor.Droid
     /// Orientation and screen size changes are handled in place, so the activity and the Forms app
     /// are not recreated on rotation.
     /// </summary>
-    [Activity(Label = "MIBENOR", Icon = "@drawable/icon", Theme = "@style/MainTheme", ScreenOrientation = ScreenOrientation.Portrait, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    [Activity(Label = "MIBENOR", MainLauncher = true, Icon = "@drawable/icon", Theme = "@style/MainTheme", ScreenOrientation = ScreenOrientation.Portrait, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class MainActivity : FormsAppCompatActivity, Interfaces.IInitialize, Interfaces.ILocationsManager
     {
         /// <summary>
@@ -73,6 +73,8 @@ namespace MibeNor.Droid
             Xamarin.FormsMaps.Init(this, bundle);
             Popup.Init(this, bundle);
             CrossCurrentActivity.Current.Init(this, bundle);
+            DependencyService.RegisterSingleton<Interfaces.IInitialize>(this);
+            DependencyService.RegisterSingleton<Interfaces.ILocationsManager>(this);
             // Launches from a notification carry the extras set in FirebaseService. The App then
             // receives all three keys, with missing values as empty strings rather than null.
             if (this.Intent.Extras != null)

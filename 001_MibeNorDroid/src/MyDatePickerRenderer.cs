@@ -3,6 +3,7 @@ using Android.Graphics.Drawables;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.DatePicker), typeof(MibeNor.Droid.MyDatePickerRenderer))]
 namespace MibeNor.Droid
 {
     class MyDatePickerRenderer : DatePickerRenderer

@@ -3,6 +3,7 @@ using MibeNor.CustomViews;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(MibeNor.CustomViews.MyEntry), typeof(MibeNor.Droid.MyEntryRenderer))]
 namespace MibeNor.Droid
 {
     class MyEntryRenderer : EntryRenderer

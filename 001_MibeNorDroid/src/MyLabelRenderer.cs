@@ -3,6 +3,7 @@ using MibeNor.CustomViews;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(MibeNor.CustomViews.MyLabel), typeof(MibeNor.Droid.MyLabelRenderer))]
 namespace MibeNor.Droid
 {
     class MyLabelRenderer : LabelRenderer

@@ -11,6 +11,7 @@ using Xamarin.Forms.Maps;
 using Xamarin.Forms.Maps.Android;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(MibeNor.CustomViews.MyMap), typeof(MibeNor.Droid.MyMapRenderer))]
 namespace MibeNor.Droid
 {
     /// <summary>
@@ -34,10 +35,8 @@ namespace MibeNor.Droid
             // depend on that list.
             Markers = new List<Marker>();
 
-            // The native map arrives in OnMapReady, and no pin events can reach the native map
-            // before it does.
-            Control.GetMapAsync(this);
-
+            // The native map arrives in OnMapReady (the base renderer asks for it), and no pin
+            // events can reach the native map before it does.
             MyMap.OnPinAdded += MyMap_OnPinAdded;
             MyMap.OnPinRemoved += MyMap_OnPinRemoved;
             MyMap.OnRequestMarkerFocus += MyMap_OnRequestMarkerFocus;

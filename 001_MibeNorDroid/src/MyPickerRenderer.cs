@@ -3,6 +3,7 @@ using Android.Graphics.Drawables;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(MibeNor.CustomViews.MyPicker), typeof(MibeNor.Droid.MyPickerRenderer))]
 namespace MibeNor.Droid
 {
     class MyPickerRenderer : PickerRenderer

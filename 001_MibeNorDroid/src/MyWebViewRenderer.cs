@@ -3,6 +3,7 @@ using Android.Graphics;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.WebView), typeof(MibeNor.Droid.MyWebViewRenderer))]
 namespace MibeNor.Droid
 {
     class MyWebViewRenderer : WebViewRenderer

@@ -17,7 +17,7 @@ namespace MibeNor.Droid
     {
         public void ShowActivityIndicator(bool show)
         {
-            var progressBar = CrossCurrentActivity.Current.Activity.FindViewById(Resource.Id.progressBar) as ProgressBar;
+            var progressBar = CrossCurrentActivity.Current.Activity.FindViewById(Resource.Id.progressBar) as Android.Widget.ProgressBar;
             // With no progressBar view in the current layout this does nothing, so calling it on
             // any screen is harmless.
             if (progressBar == null)

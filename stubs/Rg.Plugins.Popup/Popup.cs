@@ -58,6 +58,9 @@ namespace Rg.Plugins.Popup.Pages
             set => SetValue(AnimationProperty, value);
         }
 
+        // Back closes the popup unless a derived page handles it.
+        protected override bool OnBackButtonPressed() => false;
+
         /// <summary>Called by the phone stand-in when the user taps the popup's background.</summary>
         public void SendBackgroundClick()
         {

@@ -10,7 +10,7 @@ namespace MibeNor.Tests;
 static class Built
 {
     static readonly string Root = FindRoot();
-    static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Parent!.Name;
+    static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
 
     static string FindRoot()
     {
@@ -19,7 +19,7 @@ static class Built
         return dir.FullName;
     }
 
-    public static Process Start(string project, string arguments, Dictionary<string, string> environment = null)
+    public static Process Start(string project, string arguments, Dictionary<string, string> environment = null, Action<string> log = null)
     {
         var dll = Path.Combine(Root, "stubs", project, "bin", Configuration, "net10.0", project + ".dll");
         var info = new ProcessStartInfo("dotnet", $"\"{dll}\" {arguments}")
@@ -29,7 +29,7 @@ static class Built
         };
         foreach (var (key, value) in environment ?? new()) info.Environment[key] = value;
         var process = Process.Start(info)!;
-        process.ErrorDataReceived += (_, _) => { };
+        process.ErrorDataReceived += (_, e) => { if (e.Data != null) log?.Invoke(e.Data); };
         process.BeginErrorReadLine();
         return process;
     }
@@ -80,7 +80,10 @@ public sealed class Phone : IDisposable
 {
     readonly Process process;
     readonly BlockingCollection<string> lines;
+    readonly ConcurrentQueue<string> log = new();
     public string DataFolder { get; }
+    /// <summary>What the app and the stand-ins wrote to the phone's log.</summary>
+    public string Log => string.Join("\n", log);
     public string Screen { get; private set; }
 
     public Phone(ApiServer api, string dataFolder = null, string arguments = "")
@@ -90,7 +93,7 @@ public sealed class Phone : IDisposable
         {
             ["API_BASE_URL"] = api?.Url ?? "http://127.0.0.1:9/",
             ["XDG_DATA_HOME"] = DataFolder,
-        });
+        }, log.Enqueue);
         lines = Built.ReadLines(process);
         Screen = ReadScreen();
     }
@@ -129,6 +132,8 @@ public sealed class Phone : IDisposable
 
     public string Type(string field, string text) => Do($"type {field} {text}");
     public string Tap(string text) => Do("tap " + text);
+
+    public bool Closed => Screen == "=== APP CLOSED ===";
 
     public void Dispose()
     {

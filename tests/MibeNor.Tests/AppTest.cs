@@ -1,0 +1,34 @@
+namespace MibeNor.Tests;
+
+/// <summary>A test with its own API server, and the steps most jobs start with.</summary>
+public abstract class AppTest : IDisposable
+{
+    protected readonly ApiServer Api = new();
+    readonly List<Phone> phones = new();
+
+    protected Phone Launch(string dataFolder = null, string arguments = "")
+    {
+        var phone = new Phone(Api, dataFolder, arguments);
+        phones.Add(phone);
+        return phone;
+    }
+
+    /// <summary>Logs in from the first screen, remembered, and waits for the main page.</summary>
+    protected Phone LoggedIn(string user = "99123456", string password = "secret1")
+    {
+        var phone = Launch();
+        phone.Tap("Log in");
+        phone.Type("Mobile number", user);
+        phone.Type("Password", password);
+        phone.Tap("Remember me");
+        phone.Tap("Log in");
+        phone.Wait("Log out");
+        return phone;
+    }
+
+    public void Dispose()
+    {
+        foreach (var phone in phones) phone.Dispose();
+        Api.Dispose();
+    }
+}
