@@ -134,6 +134,13 @@ namespace AndroidHost
                 return null;
             }
             var lines = (TopPopup != null ? Popup : Page).OrderBy(l => l.Priority).ToList();
+            // "TEXT #N" taps the N-th of several lines that show the same text.
+            var nth = System.Text.RegularExpressions.Regex.Match(text, @"^(.*) #(\d+)$");
+            if (nth.Success)
+            {
+                text = nth.Groups[1].Value;
+                lines = lines.Where(l => l.Tap != null && (l.Value == text || l.Text.Contains(text))).Skip(int.Parse(nth.Groups[2].Value) - 1).ToList();
+            }
             var hit = lines.FirstOrDefault(l => l.Tap != null && (l.Value == text || l.Text == text))
                 ?? lines.FirstOrDefault(l => l.Tap != null && l.Text.Contains(text));
             if (hit != null) return hit.Tap;
