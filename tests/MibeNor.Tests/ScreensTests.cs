@@ -1,0 +1,46 @@
+using Xunit;
+
+namespace MibeNor.Tests;
+
+// The pages opened from the main page that show the customer's data.
+public class ScreensTests : AppTest
+{
+    [Fact]
+    public void TheLoyaltyPageShowsTheBalanceRanksAndCard()
+    {
+        var phone = LoggedIn();
+        phone.Tap("01 Loyalty");
+        var screen = phone.Wait("label: Gold");
+        Assert.Contains("label: 650\n", screen);
+        Assert.Contains("label: 1200\n", screen);
+        Assert.Contains("label: Blue\nlabel: Silver\nlabel: Gold", screen);
+        Assert.Contains("qr: C0001", screen);
+    }
+
+    [Fact]
+    public void TheInvoicesPageShowsTheTenNewestAndAnInvoiceItsLinesAndTotals()
+    {
+        var phone = LoggedIn();
+        phone.Tap("03 Last invoices");
+        var list = phone.Wait("row 10:");
+        Assert.Contains("row 1: 25/11/2025 | Larnaca Finikoudes | Points earned: 40 | Points spent: 0", list);
+        Assert.Contains("row 10: 05/03/2024 |", list);
+        Assert.DoesNotContain("row 11", list);
+
+        phone.Tap("row 1");
+        var invoice = phone.Wait("qr: INV-000112");
+        Assert.Matches(@"label: Solano Loafer 42\nlabel: 2 x €129\.00+\nlabel: €219\.30\nlabel: discount -15%", invoice);
+        Assert.Contains("label: €456.00\nlabel: €51.60\nlabel: Total\nlabel: €404.40", invoice);
+
+        Assert.Contains("popup: ImagePopUp", phone.Tap("Kestrel Canvas Low 39"));
+        Assert.DoesNotContain("popup:", phone.Do("tap background"));
+    }
+
+    [Fact]
+    public void ThePrivacyPolicyPageShowsThePolicy()
+    {
+        var phone = LoggedIn();
+        phone.Tap("06 Privacy policy");
+        Assert.Contains("web: Privacy Policy", phone.Wait("web:"));
+    }
+}
