@@ -37,6 +37,24 @@ public class ScreensTests : AppTest
     }
 
     [Fact]
+    public void TheOffersTabsListTheirModelsOrSayThereAreNone()
+    {
+        var phone = LoggedIn();
+        phone.Tap("04 Offers");
+        var women = phone.Wait("row 1:");
+        Assert.Contains("tab*: Women", women);
+        Assert.Contains("row 1: Aurelio Ballerina | €89.00 €59.00 | View offer", women);
+        Assert.DoesNotContain("Nordvik Trail Runner", women);
+
+        phone.Tap("Kids");
+        Assert.Contains("label: No offers available", phone.Wait("No offers"));
+
+        phone.Tap("Men");
+        Assert.Contains("row 1: Nordvik Trail Runner", phone.Wait("row 1:"));
+        Assert.Contains("shown: opened: https://shop.example.com/offers/nv-trail", phone.Tap("row 1"));
+    }
+
+    [Fact]
     public void ThePrivacyPolicyPageShowsThePolicy()
     {
         var phone = LoggedIn();
