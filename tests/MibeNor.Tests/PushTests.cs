@@ -1,0 +1,56 @@
+using MibeNor.DbModels;
+using SQLite;
+using Xunit;
+
+namespace MibeNor.Tests;
+
+// Push notifications: the Firebase token and the customer's tags, an incoming message, and the app
+// opened from its notification.
+public class PushTests : AppTest
+{
+    const string LoyaltyMessage = """push {"message": "{\"title\":\"Sale\",\"body\":\"Up to 50% off\",\"inAppUrl\":\"LOYALTY\",\"notificationId\":\"7\"}"}""";
+
+    [Fact]
+    public void ATappedLoyaltyNotificationOpensLoyaltyAboveTheMainPage()
+    {
+        var phone = LoggedIn();
+        Assert.Contains("shown: notification: Sale — Up to 50% off", phone.Do(LoyaltyMessage));
+        phone.Do("open-notification");
+        Assert.Contains("qr: C0001", phone.Wait("page: Loyalty"));
+        Assert.Contains("label: Andreas Georgiou", phone.Do("back"));
+    }
+
+    [Fact]
+    public void AMessageWithoutItsKeyPostsNothingAndAPublicUrlOpensOnThePhone()
+    {
+        var phone = LoggedIn();
+        Assert.DoesNotContain("shown: notification", phone.Do("""push {"other": "x"}"""));
+        phone.Do("""push {"message": "{\"title\":\"News\",\"body\":\"Read it\",\"publicUrl\":\"https://www.store.example/news\"}"}""");
+        Assert.Contains("shown: opened: https://www.store.example/news", phone.Do("open-notification"));
+    }
+
+    [Fact]
+    public void ANewTokenAndTheCustomerTagsAreStored()
+    {
+        var phone = LoggedIn();
+        phone.Do("token tok123");
+        phone.Do("quit");
+        Assert.Equal("tok123", Read<NotificationToken>(phone).Single().Key);
+
+        var again = Launch(phone.DataFolder);
+        again.Wait("Log out");
+        again.Do("quit");
+        var tags = Read<Tags>(phone).Select(t => t.Name).ToList();
+        Assert.Contains("CustomerCode_C0001", tags);
+        Assert.Contains("Gender_MALE", tags);
+        Assert.Contains("Town_NICOSIA", tags);
+        Assert.Contains("Points_GOLD", tags);
+        Assert.Contains("hub: registered tok123 tags=CustomerCode_C0001", again.Log);
+    }
+
+    static List<T> Read<T>(Phone phone) where T : new()
+    {
+        using var db = new SQLiteConnection(Path.Combine(phone.DataFolder, "MibeNor.db3"));
+        return db.Table<T>().ToList();
+    }
+}
