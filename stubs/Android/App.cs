@@ -251,11 +251,6 @@ namespace Android.App
 
         public static NotificationManager FromContext(Context context) => phone;
 
-        public IList<NotificationChannel> NotificationChannels
-        {
-            get { lock (channels) return channels.ToList(); }
-        }
-
         // Creating an existing channel again only updates its name and description.
         public void CreateNotificationChannel(NotificationChannel channel)
         {

@@ -113,7 +113,6 @@ namespace Android.Content
 
         public bool HasExtra(string name) => Extras != null && Extras.ContainsKey(name);
         public string GetStringExtra(string name) => Extras?.GetString(name);
-        public string[] GetStringArrayExtra(string name) => Extras?.GetStringArray(name);
 
         public Intent PutExtra(string name, string value) { PutAny(name, value); return this; }
         public Intent PutExtra(string name, string[] value) { PutAny(name, value); return this; }

@@ -55,7 +55,6 @@ namespace Android.Gms.Common.Apis
         internal Status(int statusCode) { StatusCode = statusCode; }
 
         public int StatusCode { get; }
-        public bool IsSuccess => StatusCode == CommonStatusCodes.Success;
         public bool HasResolution => StatusCode == CommonStatusCodes.ResolutionRequired;
 
         // Shows the phone's location prompt; the answer comes back to activity.OnActivityResult.

@@ -20,10 +20,8 @@ namespace Android.Graphics
         public byte B => (byte)argb;
 
         public static Color White => new Color(unchecked((int)0xFFFFFFFF));
-        public static Color Black => new Color(unchecked((int)0xFF000000));
         public static Color Transparent => new Color(0);
 
-        public int ToArgb() => argb;
         public static explicit operator int(Color color) => color.argb;
 
         public override string ToString() => "#" + ((uint)argb).ToString("X8");
@@ -52,7 +50,6 @@ namespace Android.Graphics
     {
         internal Bitmap(byte[] data) { Data = data; }
         public byte[] Data { get; }
-        public int ByteCount => Data.Length;
     }
 
     public static partial class BitmapFactory

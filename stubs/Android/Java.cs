@@ -103,7 +103,6 @@ namespace Java.Net
             }
         }
 
-        public int ResponseCode { get { Connect(); return status; } }
 
         public Stream InputStream
         {

@@ -15,7 +15,6 @@ namespace Android.OS
         public object Get(string key) { lock (values) return values.TryGetValue(key, out var v) ? v : null; }
         public string GetString(string key) => Get(key) as string;
         public string[] GetStringArray(string key) => Get(key) as string[];
-        public ICollection<string> KeySet() { lock (values) return new List<string>(values.Keys); }
         public int Size() { lock (values) return values.Count; }
 
         internal void Put(string key, object value) { lock (values) values[key] = value; }

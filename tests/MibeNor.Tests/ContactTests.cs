@@ -25,6 +25,9 @@ public class ContactTests : AppTest
         Assert.Contains("picker Store locator: Nicosia Mall", phone.Screen);
         Assert.Contains("action sheet: Choose an action [Call] [Navigate] [Cancel]", phone.Tap("info window"));
         Assert.Contains("shown: opened: tel:+357 22000000", phone.Tap("Call"));
+        Assert.DoesNotContain("action sheet:", phone.Screen);
+        phone.Tap("info window");
+        Assert.Contains("shown: opened: http", phone.Tap("Navigate"));
     }
 
     [Fact]
