@@ -1,6 +1,6 @@
 // Stand-in for Rg.Plugins.Popup (PopupPage, ScaleAnimation, PopupNavigation): only the members this app calls.
 // The popup stack is real; animations are held but not run. The Android half (Popup.Init, SendBackPressed)
-// lives in stubs/Android.
+// lives in stubs/Android.Forms.
 using System;
 using System.Collections.Generic;
 using System.Linq;
