@@ -34,13 +34,12 @@ public class PushTests : AppTest
     {
         var phone = LoggedIn();
         phone.Do("token tok123");
+        Assert.Equal(new[] { "tok123" }, Stored<NotificationToken>(phone, t => t.Key, 1));
         phone.Do("quit");
-        Assert.Equal("tok123", Read<NotificationToken>(phone).Single().Key);
 
         var again = Launch(phone.DataFolder);
         again.Wait("Log out");
-        again.Do("quit");
-        var tags = Read<Tags>(phone).Select(t => t.Name).ToList();
+        var tags = Stored<Tags>(again, t => t.Name, 9);
         Assert.Contains("CustomerCode_C0001", tags);
         Assert.Contains("Gender_MALE", tags);
         Assert.Contains("Town_NICOSIA", tags);
@@ -48,9 +47,15 @@ public class PushTests : AppTest
         Assert.Contains("hub: registered tok123 tags=CustomerCode_C0001", again.Log);
     }
 
-    static List<T> Read<T>(Phone phone) where T : new()
+    /// <summary>What the app's database holds once it has written at least that many rows.</summary>
+    static List<string> Stored<T>(Phone phone, Func<T, string> value, int count) where T : new()
     {
-        using var db = new SQLiteConnection(Path.Combine(phone.DataFolder, "MibeNor.db3"));
-        return db.Table<T>().ToList();
+        for (var tries = 0; ; tries++)
+        {
+            using var db = new SQLiteConnection(Path.Combine(phone.DataFolder, "MibeNor.db3"));
+            var rows = db.Table<T>().Select(value).ToList();
+            if (rows.Count >= count || tries == 50) return rows;
+            Thread.Sleep(200);
+        }
     }
 }

@@ -25,12 +25,14 @@ public class RecoveryTests : AppTest
         phone.Type("Repeat password", "newpass1");
         phone.Tap("Retrieve account");
         Assert.Contains("label: Your account has been recovered", phone.Wait("popup: ConfirmAccountRecoveryPopup"));
-        Assert.Contains("button: Log in", phone.Tap("Finish"));
+        phone.Tap("Finish");
+        phone.Wait("button: Register");
 
         phone.Tap("Log in");
         phone.Type("Mobile number", "99123456");
         phone.Type("Password", "secret1");
-        Assert.Contains("Wrong user name or password", phone.Tap("Log in"));
+        phone.Tap("Log in");
+        Assert.Contains("Wrong user name or password", phone.Wait("alert:"));
         phone.Tap("OK");
         phone.Type("Password", "newpass1");
         phone.Tap("Log in");
@@ -45,7 +47,8 @@ public class RecoveryTests : AppTest
         phone.Type("Activation code", code == "11111" ? "22222" : "11111");
         phone.Type("Password", "newpass1");
         phone.Type("Repeat password", "newpass1");
-        Assert.Contains("label: Incorrect activation code", phone.Tap("Retrieve account"));
+        phone.Tap("Retrieve account");
+        Assert.Contains("label: Incorrect activation code", phone.Wait("Incorrect activation code"));
         phone.Type("Activation code", code);
         phone.Type("Repeat password", "newpass2");
         Assert.Contains("label: The passwords do not match", phone.Tap("Retrieve account"));

@@ -15,6 +15,7 @@ public class RegisterTests : AppTest
         phone.Wait("button: Validate");
         phone.Type("Activation code", Api.SmsCode(number));
         phone.Tap("Validate");
+        phone.Wait("Your phone number is validated");
         return phone;
     }
 
@@ -45,7 +46,8 @@ public class RegisterTests : AppTest
         phone.Wait("button: Validate");
         var code = Api.SmsCode("99555556");
         phone.Type("Activation code", code == "11111" ? "22222" : "11111");
-        Assert.Contains("alert: Oops / Incorrect code", phone.Tap("Validate"));
+        phone.Tap("Validate");
+        Assert.Contains("alert: Oops / Incorrect code", phone.Wait("alert:"));
     }
 
     [Fact]
