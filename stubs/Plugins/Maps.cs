@@ -37,7 +37,6 @@ namespace Xamarin.Forms.Maps
         Distance(double meters) => Meters = meters;
 
         public double Meters { get; }
-        public double Kilometers => Meters / 1000;
 
         public static Distance FromMeters(double meters) => new Distance(meters);
         public static Distance FromKilometers(double kilometers) => new Distance(kilometers * 1000);
