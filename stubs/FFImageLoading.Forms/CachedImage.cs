@@ -12,10 +12,6 @@ namespace FFImageLoading.Forms
     {
         public class SuccessEventArgs : EventArgs
         {
-            public SuccessEventArgs(int byteCount) => ByteCount = byteCount;
-
-            /// <summary>Bytes downloaded (0 for a non-URI source).</summary>
-            public int ByteCount { get; }
         }
 
         public class ErrorEventArgs : EventArgs
@@ -89,18 +85,17 @@ namespace FFImageLoading.Forms
             {
                 try
                 {
-                    var bytes = 0;
                     if (source is UriImageSource uri)
                     {
                         using (var response = await Http.GetAsync(uri.Uri).ConfigureAwait(false))
                         {
                             response.EnsureSuccessStatusCode();
-                            bytes = (await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false)).Length;
+                            await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
                         }
                     }
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        if (Source == source) Success?.Invoke(this, new CachedImageEvents.SuccessEventArgs(bytes));
+                        if (Source == source) Success?.Invoke(this, new CachedImageEvents.SuccessEventArgs());
                     });
                 }
                 catch (Exception ex)
