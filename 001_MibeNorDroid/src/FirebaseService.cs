@@ -133,9 +133,9 @@ namespace MibeNor.Droid
             intent.PutExtra("PublicUrl", notification.PublicUrl);
             intent.PutExtra("InAppUrl", notification.InAppUrl);
 
-            // Request code 0 and OneShot mean the intent can be sent only once, and each new
-            // notification reuses the same request code.
-            var pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.OneShot);
+            // Request code 0 and OneShot mean the intent can be sent only once; each new
+            // notification reuses the same request code, so UpdateCurrent puts in its extras.
+            var pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
 
             //BUILD LARGE ICON BITMAP
             Android.Graphics.Bitmap largeIconBitmap = null;

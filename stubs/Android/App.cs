@@ -139,11 +139,12 @@ namespace Android.App
     public enum PendingIntentFlags
     {
         OneShot = 0x40000000,
+        UpdateCurrent = 0x08000000,
     }
 
     // As on a phone: asking again for an equal intent (action, data, type, component; extras do not
     // count) with the same request code returns the live PendingIntent, with its first intent and extras.
-    // A OneShot one is gone once sent.
+    // With UpdateCurrent it is kept but carries the new intent's extras. A OneShot one is gone once sent.
     public partial class PendingIntent
     {
         static readonly List<PendingIntent> live = new List<PendingIntent>();
@@ -159,6 +160,7 @@ namespace Android.App
             lock (live)
             {
                 var same = live.FirstOrDefault(p => p.RequestCode == requestCode && FilterEquals(p.Intent, intent));
+                if (same != null && (flags & PendingIntentFlags.UpdateCurrent) != 0) same.Intent = intent;
                 if (same != null) return same;
                 var created = new PendingIntent { Context = context, RequestCode = requestCode, Intent = intent, Flags = flags };
                 live.Add(created);

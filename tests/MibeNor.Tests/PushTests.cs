@@ -8,12 +8,15 @@ namespace MibeNor.Tests;
 // opened from its notification.
 public class PushTests : AppTest
 {
+    const string OffersMessage = """push {"message": "{\"title\":\"New in\",\"body\":\"To the offers\",\"inAppUrl\":\"OFFERS\",\"notificationId\":\"6\"}"}""";
     const string LoyaltyMessage = """push {"message": "{\"title\":\"Sale\",\"body\":\"Up to 50% off\",\"inAppUrl\":\"LOYALTY\",\"notificationId\":\"7\"}"}""";
 
     [Fact]
     public void ATappedLoyaltyNotificationOpensLoyaltyAboveTheMainPage()
     {
         var phone = LoggedIn();
+        // The second message replaces the first on the phone, and its tap opens the second's page.
+        phone.Do(OffersMessage);
         Assert.Contains("shown: notification: Sale — Up to 50% off", phone.Do(LoyaltyMessage));
         phone.Do("open-notification");
         Assert.Contains("qr: C0001", phone.Wait("page: Loyalty"));
