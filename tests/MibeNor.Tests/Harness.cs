@@ -130,6 +130,19 @@ public sealed class Phone : IDisposable
         return Screen;
     }
 
+    /// <summary>Waits until a line of the phone's log contains the text, and returns that line.</summary>
+    public string WaitLog(string text)
+    {
+        var waited = Stopwatch.StartNew();
+        string line;
+        while ((line = log.FirstOrDefault(l => l.Contains(text))) == null)
+        {
+            Assert.True(waited.Elapsed < TimeSpan.FromSeconds(30), $"'{text}' never reached the log:\n{Log}");
+            Thread.Sleep(100);
+        }
+        return line;
+    }
+
     public string Type(string field, string text) => Do($"type {field} {text}");
     public string Tap(string text) => Do("tap " + text);
 

@@ -47,7 +47,7 @@ public class PushTests : AppTest
         Assert.Contains("Gender_MALE", tags);
         Assert.Contains("Town_NICOSIA", tags);
         Assert.Contains("Points_GOLD", tags);
-        Assert.Contains("hub: registered tok123 tags=CustomerCode_C0001", again.Log);
+        again.WaitLog("hub: registered tok123 tags=CustomerCode_C0001");
     }
 
     /// <summary>What the app's database holds once it has written at least that many rows.</summary>

@@ -43,6 +43,6 @@ public class StartTests : AppTest
     {
         var phone = Launch(arguments: "--locale " + locale);
         Assert.Contains("button: Log in", phone.Screen);
-        Assert.Contains("CurrentCulture set: " + culture + "\n", phone.Log + "\n");
+        Assert.Equal("CurrentCulture set: " + culture, phone.WaitLog("CurrentCulture set: "));
     }
 }
