@@ -187,10 +187,10 @@ namespace AndroidHost
                 case DatePicker date:
                     lines.Add(new Line("date " + name, date.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)) { Element = date, Keys = new[] { name } });
                     break;
-                case Image image when image.GestureRecognizers.OfType<TapGestureRecognizer>().Any():
+                case Image image:
                     lines.Add(new Line("image", Source(image.Source), Tapper(image)));
                     break;
-                case CachedImage image when image.GestureRecognizers.OfType<TapGestureRecognizer>().Any():
+                case CachedImage image:
                     lines.Add(new Line("image", Source(image.Source), Tapper(image)));
                     break;
                 case ActivityIndicator busy when busy.IsRunning:

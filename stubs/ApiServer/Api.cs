@@ -99,9 +99,10 @@ sealed class Api(JObject db)
 
     static void ApplyCustomer(JObject target, JObject src)
     {
+        // A date of birth of "0001-01-01" is the app's "none picked" (API.md); it is stored blank.
         foreach (var key in new[] { "first_name", "last_name", "gender", "date_of_birth", "tel_1", "sms", "email", "town",
                      "country_code_iso2", "store_code_365", "category_code_365", "category_2_code_365" })
-            if (S(src, key) is { } v) target[key] = key == "gender" ? v.ToUpperInvariant() : v;
+            if (S(src, key) is { } v) target[key] = key == "gender" ? v.ToUpperInvariant() : key == "date_of_birth" && v == "0001-01-01" ? "" : v;
         if (S(src, "category_code_2_365") is { } cat2) target["category_2_code_365"] = cat2;
         foreach (var key in new[] { "is_company", "active", "autoemail", "autosms" })
             if (Flag(src, key) is { } f) target[key] = f;

@@ -13,7 +13,8 @@ public class ScreensTests : AppTest
         var screen = phone.Wait("label: Gold");
         Assert.Contains("label: 650\n", screen);
         Assert.Contains("label: 1200\n", screen);
-        Assert.Contains("label: Blue\nlabel: Silver\nlabel: Gold", screen);
+        // 1,200 points earned to date: Gold's box is filled.
+        Assert.Contains("label: Blue\nimage: emptybox\nlabel: Silver\nimage: emptybox\nlabel: Gold\nimage: fillbox", screen);
         Assert.Contains("qr: C0001", screen);
     }
 
