@@ -248,11 +248,11 @@ namespace MibeNor.Helpers
 
         private async Task<string> GetHtmResponse(string url)
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
 
             try
             {
-                var response = await client.GetAsync(url);
+                using var response = await client.GetAsync(url);
 
                 if (response.IsSuccessStatusCode)
                 {
@@ -270,7 +270,7 @@ namespace MibeNor.Helpers
         /// </summary>
         private async Task<T> GetFromApiNew<T>(string methodWithParameters, bool longTask = false) where T : NewApiResponse, new()
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
             // The longTask flag raises the timeout to 200 seconds for calls the server needs more
             // than 150 seconds to finish.
             if (longTask)
@@ -283,7 +283,7 @@ namespace MibeNor.Helpers
             T result;
             try
             {
-                var response = await client.GetAsync(baseUrl + methodWithParameters);
+                using var response = await client.GetAsync(baseUrl + methodWithParameters);
                 result = await HandleResponse<T>(response);
             }
             catch (Exception e)
@@ -320,7 +320,7 @@ namespace MibeNor.Helpers
         private async Task<T> SendAsync<T>(HttpMethod methodType, string method, string jsonData, bool longTask) where T : NewApiResponse, new()
         {
             var baseUrl = BaseUrl;
-            var client = new HttpClient
+            using var client = new HttpClient
             {
                 BaseAddress = new Uri(baseUrl)
             };
@@ -333,7 +333,7 @@ namespace MibeNor.Helpers
             }
 
             var c = new StringContent(jsonData, Encoding.UTF8, "application/json");
-            var m = new HttpRequestMessage(methodType, method)
+            using var m = new HttpRequestMessage(methodType, method)
             {
                 Content = c
             };
@@ -341,7 +341,7 @@ namespace MibeNor.Helpers
             T result;
             try
             {
-                var response = await client.SendAsync(m);
+                using var response = await client.SendAsync(m);
                 result = await HandleResponse<T>(response);
             }
             catch (Exception e)
