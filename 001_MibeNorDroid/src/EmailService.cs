@@ -38,10 +38,9 @@ namespace MibeNor.Droid
             intent.PutExtra(Intent.ExtraEmail, new[] { to });
             intent.PutExtra(Intent.ExtraSubject, subject ?? string.Empty);
 
-            // In this overload the HTML body goes through as raw text without null replacement;
-            // the other overload converts it with Html.FromHtml.
+            // An HTML body is converted with Html.FromHtml, as in the other overload.
             if (html)
-                intent.PutExtra(Intent.ExtraText, body);
+                intent.PutExtra(Intent.ExtraText, Html.FromHtml(body ?? string.Empty));
             else
                 intent.PutExtra(Intent.ExtraText, body ?? string.Empty);
 

@@ -32,8 +32,8 @@ namespace MibeNor.Droid
 
         void SendRegistrationTokenToAzureNotificationHub(string token)
         {
-            // Any failure during hub registration is swallowed, so "TagsRegistered" is sent only
-            // when both the native and the template registrations succeed.
+            // A failure during hub registration is reported as a handled error, so "TagsRegistered"
+            // is sent only when both the native and the template registrations succeed.
             try
             {
                 //INSERT YOUR HUB INFO HERE
@@ -44,8 +44,9 @@ namespace MibeNor.Droid
                 hub.RegisterTemplate(registration.PNSHandle, "defaultTemplate", Constants.FCMTemplateBody, Constants.SubscriptionTags);
                 Xamarin.Forms.MessagingCenter.Send(Constants.SubscriptionTags, "TagsRegistered");
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Microsoft.AppCenter.Crashes.Crashes.TrackError(e);
             }
         }
 
@@ -139,6 +140,7 @@ namespace MibeNor.Droid
 
             //BUILD LARGE ICON BITMAP
             Android.Graphics.Bitmap largeIconBitmap = null;
+            Java.Net.HttpURLConnection connection = null;
             bool hasLargeIcon = !string.IsNullOrWhiteSpace(notification.LargeIcon);
             if (hasLargeIcon)
             {
@@ -147,15 +149,19 @@ namespace MibeNor.Droid
                 try
                 {
                     var url = new Java.Net.URL(notification.LargeIcon);
-                    var connection = (Java.Net.HttpURLConnection)url.OpenConnection();
+                    connection = (Java.Net.HttpURLConnection)url.OpenConnection();
                     connection.DoInput = true;
                     connection.Connect();
-                    var inputStream = connection.InputStream;
+                    using var inputStream = connection.InputStream;
                     largeIconBitmap = Android.Graphics.BitmapFactory.DecodeStream(inputStream);
                 }
                 catch
                 {
                     hasLargeIcon = false;
+                }
+                finally
+                {
+                    connection?.Disconnect();
                 }
             }
 

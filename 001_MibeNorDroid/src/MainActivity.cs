@@ -200,6 +200,7 @@ namespace MibeNor.Droid
             builder.SetAlwaysShow(false);
 
             LocationSettingsResult result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(apiClient, builder.Build());
+            apiClient.Disconnect();
 
             // Only the ResolutionRequired status prompts the user. The dialog's result comes back
             // with REQUEST_LOCATION, and every other status is ignored.
@@ -239,7 +240,7 @@ namespace MibeNor.Droid
         /// </summary>
         static void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            Timer.Stop();
+            Timer?.Stop();
             Timer = null;
         }
 

@@ -43,9 +43,8 @@ namespace MibeNor.Droid
         }
         private void UnderlineText()
         {
-            // Assigning the flags replaces every existing paint flag with the underline flag
-            // alone.
-            Control.PaintFlags = Android.Graphics.PaintFlags.UnderlineText;
+            // Adds the underline flag to the paint flags already set.
+            Control.PaintFlags |= Android.Graphics.PaintFlags.UnderlineText;
         }
 
     }

@@ -42,6 +42,8 @@ namespace Android.Gms.Common.Apis
 
         public void Connect() => IsConnected = Phone.PlayServicesAvailable;
 
+        public void Disconnect() => IsConnected = false;
+
         public partial class Builder
         {
             public Builder(Context context) { }

@@ -115,6 +115,9 @@ namespace Java.Net
                 return new MemoryStream(body, false);
             }
         }
+
+        // Lets go of the response; a later Connect() makes the request again.
+        public void Disconnect() => body = null;
     }
 }
 
