@@ -24,13 +24,13 @@ namespace MibeNor
             if(notificationParameters != null)
             {
                 object urlValue;
-                // A missing key, a non-string value or a blank string all mean no link is opened,
-                // and the pre-login page still receives the parameters.
+                // A missing key, a non-string value, a blank string or a link that is not absolute all
+                // mean no link is opened, and the pre-login page still receives the parameters.
                 var url = notificationParameters.TryGetValue("PublicUrl", out urlValue) ? urlValue as string : null;
 
-                if (!string.IsNullOrWhiteSpace(url))
+                if (Uri.TryCreate(url, UriKind.Absolute, out var uri))
                 {
-                    Device.OpenUri(new Uri(url));
+                    Device.OpenUri(uri);
                 }                
             }
 

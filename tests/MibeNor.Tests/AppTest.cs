@@ -1,10 +1,14 @@
+using System.Text.Json.Nodes;
+
 namespace MibeNor.Tests;
 
 /// <summary>A test with its own API server, and the steps most jobs start with.</summary>
 public abstract class AppTest : IDisposable
 {
-    protected readonly ApiServer Api = new();
+    protected readonly ApiServer Api;
     readonly List<Phone> phones = new();
+
+    protected AppTest(Action<JsonObject> seed = null) => Api = new(seed);
 
     protected Phone Launch(string dataFolder = null, string arguments = "")
     {

@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Text.Json.Nodes;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -11,6 +12,7 @@ static class Built
 {
     static readonly string Root = FindRoot();
     static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
+    public static string Seed => Path.Combine(Root, "stubs", "ApiServer", "seed.json");
 
     static string FindRoot()
     {
@@ -49,12 +51,23 @@ static class Built
 
 public sealed class ApiServer : IDisposable
 {
-    readonly Process process = Built.Start("ApiServer", "0");
+    readonly Process process;
     readonly BlockingCollection<string> lines;
     public string Url { get; }
 
-    public ApiServer()
+    /// <summary>Serves seed.json, changed first by <paramref name="seed"/> when one is given.</summary>
+    public ApiServer(Action<JsonObject> seed = null)
     {
+        var arguments = "0";
+        if (seed != null)
+        {
+            var data = JsonNode.Parse(File.ReadAllText(Built.Seed))!.AsObject();
+            seed(data);
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, data.ToJsonString());
+            arguments += $" --data \"{file}\"";
+        }
+        process = Built.Start("ApiServer", arguments);
         lines = Built.ReadLines(process);
         Assert.True(lines.TryTake(out var first, TimeSpan.FromSeconds(30)), "the API server did not start");
         Url = first.Substring("listening on ".Length);

@@ -28,6 +28,26 @@ public class LogInTests : AppTest
         Assert.DoesNotContain("Log out", phone.Tap("Cancel"));
     }
 
+    [Fact]
+    public void ActivateValidatesThePhoneAndTheAccountThenLogsIn()
+    {
+        var phone = Launch();
+        phone.Tap("Log in");
+        TryLogIn(phone, "99222222", "secret2");
+        Assert.Contains("page: Phone validation", phone.Tap("Activate"));
+        phone.Type("Telephone", "99222222");
+        phone.Tap("Get code");
+        phone.Wait("button: Validate");
+        phone.Type("Activation code", Api.SmsCode("99222222"));
+        phone.Tap("Validate");
+        phone.Wait("Your phone number is validated");
+        phone.Tap("button: Log in");
+        phone.Type("Mobile number", "99222222");
+        phone.Type("Password", "secret2");
+        phone.Tap("Log in");
+        Assert.Contains("label: Nikos Christodoulou", phone.Wait("Log out"));
+    }
+
     static string TryLogIn(Phone phone, string user, string password)
     {
         phone.Type("Mobile number", user);

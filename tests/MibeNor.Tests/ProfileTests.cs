@@ -12,17 +12,17 @@ public class ProfileTests : AppTest
         phone.Tap("02 Profile");
         Assert.Contains("label: andreas.georgiou@example.com", phone.Screen);
         phone.Tap("Edit");
-        phone.Type("E-mail", "andreas@example.org");
+        phone.Type("E-mail", "andreas@example.info");
         Assert.Contains("[Submit] [Cancel]", phone.Tap("Save"));
         phone.Tap("Submit");
         Assert.Contains("alert: Success / Your profile has been updated", phone.Wait("alert:"));
         phone.Tap("OK");
-        Assert.Contains("label: andreas@example.org", phone.Wait("page: Andreas Georgiou"));
+        Assert.Contains("label: andreas@example.info", phone.Wait("page: Andreas Georgiou"));
 
         phone.Do("quit");
         var again = Launch(phone.DataFolder);
         again.Wait("Log out");
-        Assert.Contains("label: andreas@example.org", again.Tap("02 Profile"));
+        Assert.Contains("label: andreas@example.info", again.Tap("02 Profile"));
     }
 
     [Fact]

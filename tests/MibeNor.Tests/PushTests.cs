@@ -33,6 +33,15 @@ public class PushTests : AppTest
     }
 
     [Fact]
+    public void ATappedNotificationWithARelativeLinkOpensTheAppWithoutIt()
+    {
+        var phone = LoggedIn();
+        phone.Do("""push {"message": "{\"title\":\"News\",\"body\":\"Read it\",\"publicUrl\":\"news/today\"}"}""");
+        Assert.DoesNotContain("opened:", phone.Do("open-notification"));
+        phone.Wait("Log out");
+    }
+
+    [Fact]
     public void ANewTokenAndTheCustomerTagsAreStored()
     {
         var phone = LoggedIn();

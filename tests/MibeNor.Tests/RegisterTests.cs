@@ -28,7 +28,7 @@ public class RegisterTests : AppTest
         phone.Type("First name", "Eleni");
         phone.Type("Last name", "Kyriakou");
         phone.Type("Password", "secret9");
-        phone.Type("E-mail", "eleni@example.com");
+        phone.Type("E-mail", "eleni@example.info");
         phone.Tap("Female");
         phone.Tap("Women");
         phone.Tap("checkbox : [ ] #5");

@@ -1,3 +1,4 @@
+using System.Text.Json.Nodes;
 using Xunit;
 
 namespace MibeNor.Tests;
@@ -61,5 +62,38 @@ public class ScreensTests : AppTest
         var phone = LoggedIn();
         phone.Tap("06 Privacy policy");
         Assert.Contains("web: Privacy Policy", phone.Wait("web:"));
+    }
+}
+
+// The same pages on other data the server may send: two member types only, and a model without a brand.
+public class ScreensOnOtherDataTests : AppTest
+{
+    public ScreensOnOtherDataTests() : base(seed =>
+    {
+        seed["loyalty_member_types"]!.AsArray().RemoveAt(2);
+        seed["models"]!.AsArray().Add(new JsonObject
+        {
+            ["model_code_365"] = "PIP", ["model_name"] = "Pip Sandal", ["brand_name"] = null,
+            ["attribute_1"] = "OFFERKIDS", ["active"] = true, ["ecommerce"] = true,
+            ["price_incl_1"] = 39, ["price_incl_3"] = 29, ["text_field_1_value"] = "https://shop.example.com/offers/pip",
+        });
+    }) { }
+
+    [Fact]
+    public void PointsAboveEveryMemberTypeFillNoBox()
+    {
+        var phone = LoggedIn();
+        phone.Tap("01 Loyalty");
+        Assert.Contains("label: Blue\nimage: emptybox\nlabel: Silver\nimage: emptybox", phone.Wait("label: Silver"));
+    }
+
+    [Fact]
+    public void AModelWithoutABrandShowsItsName()
+    {
+        var phone = LoggedIn();
+        phone.Tap("04 Offers");
+        phone.Wait("row 1:");
+        phone.Tap("Kids");
+        Assert.Contains("row 1: Pip Sandal |", phone.Wait("row 1: Pip"));
     }
 }

@@ -19,8 +19,7 @@ namespace MibeNor.CustomViews
                 }
                 else
                 {
-                    // XOR flips the flag, so false clears italic only when it is currently set.
-                    FontAttributes ^= FontAttributes.Italic;
+                    FontAttributes &= ~FontAttributes.Italic;
                 }
             }
         }
@@ -35,8 +34,7 @@ namespace MibeNor.CustomViews
                 }
                 else
                 {
-                    // Same flip as Italic: false clears bold only when it is set.
-                    FontAttributes ^= FontAttributes.Bold;
+                    FontAttributes &= ~FontAttributes.Bold;
                 }
             }
         }

@@ -414,9 +414,10 @@ namespace MibeNor.Helpers
         {
             ApiResponse data = null;
 
-            // Only the inner exception is examined. These checks run in order, so a later match
-            // overwrites an earlier one.
-            if (exception.InnerException is System.Threading.Tasks.TaskCanceledException)
+            // A timeout is matched on the exception itself or its inner exception, the others on the
+            // inner exception only. These checks run in order, so a later match overwrites an
+            // earlier one.
+            if (exception is System.Threading.Tasks.TaskCanceledException || exception.InnerException is System.Threading.Tasks.TaskCanceledException)
             {
                 data = new ApiResponse
                 {
@@ -476,7 +477,7 @@ namespace MibeNor.Helpers
                         {
                             data = new ApiResponse
                             {
-                                ResponseCode = exception.Data.ToString(),
+                                ResponseCode = exception.GetType().Name,
                                 ResponseMsg = exception.Message,
                                 ResponseId = exception.Source
                             };

@@ -13,7 +13,7 @@ namespace MibeNor.ViewModels
     internal class ListInvoicesPageViewModel : BaseViewModel
     {
         /// <summary>
-        /// Set during the API call; it is cleared only on success, so after an error it stays true.
+        /// Set during the API call; it is cleared when the call ends, with or without an error.
         /// </summary>
         public bool                               LoadingFromApi { get; set; }
         public ObservableCollection<CustomerInvoice> Invoices       { get; set; }
@@ -38,6 +38,7 @@ namespace MibeNor.ViewModels
             // Any error text leaves the list as it was.
             if (!string.IsNullOrWhiteSpace(response.ErrorContext))
             {
+                LoadingFromApi = false;
                 return;
             }
 

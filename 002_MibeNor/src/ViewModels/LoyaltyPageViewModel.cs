@@ -258,12 +258,11 @@ namespace MibeNor.ViewModels
 
             // When no range matched, a total below the lowest rank fills box 1 and a total above
             // the third rank fills box 3. A total falling in a gap between ranges fills nothing.
-            // This fallback indexes ranks[2], so it assumes at least three ranks.
-            if (!rankWasSet)
+            if (!rankWasSet && ranks.Length > 0)
             {
                 if (CustomerPointsEver < ranks[0].PointsFrom)
                     Rank1Image = "fillbox";
-                else if (CustomerPointsEver > ranks[2].PointsTo)
+                else if (ranks.Length > 2 && CustomerPointsEver > ranks[2].PointsTo)
                     Rank3Image = "fillbox";
             }
 

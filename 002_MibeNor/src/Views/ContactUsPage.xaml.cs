@@ -233,20 +233,22 @@ namespace MibeNor.Views
             // skipped.
             for (int i = 0; i < LogInManager.AllStores?.Count; i++)
             {
-                store = LogInManager.AllStores[i];
-                if (double.TryParse(store.GpsLatitude, out var lat) && double.TryParse(store.GpsLongitude, out var lon))
+                var candidate = LogInManager.AllStores[i];
+                if (double.TryParse(candidate.GpsLatitude, out var lat) && double.TryParse(candidate.GpsLongitude, out var lon))
                 {
                     // Matches a store to the pin by coordinates within 0.001 degrees on each axis
                     // (roughly 110 m of latitude); the first store inside that box wins.
                     if (Math.Abs(lat - e.Position.Latitude) < 0.001)
                         if (Math.Abs(lon - e.Position.Longitude) < 0.001)
+                        {
+                            store = candidate;
                             break;
+                        }
                 }
 
             }
 
-            // If no store matched, store still holds the last store visited by the loop, so this
-            // only returns when the list is null or empty.
+            // No store matched the pin: there is nothing to call.
             if (store == null)
                 return;
 

@@ -9,6 +9,7 @@ using MibeNor.Helpers;
 using MibeNor.Interfaces;
 using MibeNor.Resources;
 using MibeNor.Views.Recovery;
+using MibeNor.Views.SignUp;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -88,8 +89,9 @@ namespace MibeNor.Views
         {
             if (response == LogInManagerResponse.AccountIsNotActivated)
             {
-                await this.ShowAlertWithResponse
-                          (AppStrings.AccountNotActivatedMsg, AppStrings.AccountNotActivatedHeader, AppStrings.Activate, AppStrings.Cancel);
+                if (await this.ShowAlertWithResponse
+                          (AppStrings.AccountNotActivatedMsg, AppStrings.AccountNotActivatedHeader, AppStrings.Activate, AppStrings.Cancel))
+                    await Navigation.PushAsync(new PhoneValidationPage(false));
             }
             else
             await this.ManageBaseLogInManagerResponse(response);

@@ -126,21 +126,21 @@ namespace MibeNor.Views
                     // leaving this page to go on to tag registration and the main page.
                     if (!String.IsNullOrWhiteSpace(azureNotification.PublicUrl))
                     {
-                        Device.OpenUri(new Uri(azureNotification.PublicUrl));
+                        if (Uri.TryCreate(azureNotification.PublicUrl, UriKind.Absolute, out var publicUri))
+                            Device.OpenUri(publicUri);
                     }
                     else
                     {
                         if (azureNotification.InAppUrl == "LOYALTY")
                         {
                             await Navigation.PushAsync(new LoyaltyPage());
+                            shouldUpdateNavigationStack = true;
                         }
                         else if (azureNotification.InAppUrl == "OFFERS")
                         {
                             await Navigation.PushAsync(new OffersTabbedPage());
+                            shouldUpdateNavigationStack = true;
                         }
-                        // Set even when InAppUrl matches neither page, so that case returns
-                        // without registering tags or opening the main page.
-                        shouldUpdateNavigationStack = true;
                     }
 
                     // Cleared so the same notification is not acted on at the next start.

@@ -150,9 +150,9 @@ namespace MibeNor.Classes.ApiClasses
       {
         if (!string.IsNullOrWhiteSpace(_nameToDisplay)) return _nameToDisplay;
 
-        // Throws when Name or Brand is null. StartsWith here is culture-sensitive and
-        // case-sensitive.
-        if (Name.StartsWith(Brand))
+        // A missing Name or Brand shows the Name as it is. StartsWith here is culture-sensitive
+        // and case-sensitive.
+        if (!string.IsNullOrEmpty(Brand) && Name != null && Name.StartsWith(Brand))
         {
           StringBuilder sb = new StringBuilder(Brand);
           sb.AppendLine();

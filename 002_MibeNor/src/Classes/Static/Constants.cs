@@ -262,7 +262,7 @@ namespace MibeNor.Classes.Static
         /// <summary>
         /// Requests are built relative to this base address, so keep the trailing slash.
         /// </summary>
-        public const string ApiUrl = "http://api.vendor.example/";
+        public const string ApiUrl = "https://api.vendor.example/";
         /// <summary>
         /// This base address is used for QR code images.
         /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using MibeNor.Classes.ApiClasses;
 using MibeNor.Classes.UserToolsResponses;
 using MibeNor.Enums;
@@ -816,11 +817,11 @@ namespace MibeNor.Classes.Static
             await Task.Run(async () =>
             {
                 var json = new JsonCreateB2BUser(newUser);
-                var serializedJson = JsonConvert.SerializeObject(json);
-                // This is a plain text replace over the whole JSON. It turns every occurrence of
-                // true/false into the quoted letter, not only boolean values.
-                serializedJson = serializedJson.Replace("true", "\"Y\"");
-                serializedJson = serializedJson.Replace("false", "\"N\"");
+                var serialized = JObject.FromObject(json);
+                // Only the boolean values become the quoted letter; text inside strings stays.
+                foreach (var flag in serialized.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.Boolean).ToList())
+                    flag.Value = (bool)flag.Value ? "Y" : "N";
+                var serializedJson = serialized.ToString(Formatting.None);
                 var d = await Helper.PutB2BCustomer(serializedJson);
                 if (d.ApiResponse.ResponseCode != "1")
                 {

@@ -3,6 +3,7 @@ using MibeNor.Classes.Static;
 using MibeNor.Classes.UserToolsResponses;
 using MibeNor.Extensions;
 using MibeNor.Resources;
+using Newtonsoft.Json;
 using System;
 using System.Text.RegularExpressions;
 using Xamarin.Forms.Xaml;
@@ -72,7 +73,8 @@ namespace MibeNor.Views.Profile
 			}
 			await this.ShowProgressBar(true);
 
-			var updateCustomer = LogInManager.Customer;
+			// A copy, so the logged-in customer takes the new values only once they are saved.
+			var updateCustomer = JsonConvert.DeserializeObject<Customer>(JsonConvert.SerializeObject(LogInManager.Customer));
 			updateCustomer.Gender = gender;
 			updateCustomer.DateOfBirth =  bDate;
 			updateCustomer.Email = email;
@@ -85,6 +87,7 @@ namespace MibeNor.Views.Profile
 				await this.ShowErrorMessage(customerUpdatedResponse.ErrorContext, customerUpdatedResponse.ErrorTitle);
 				return;
 			}
+			LogInManager.Customer = updateCustomer;
 				 
 			// Interests are saved only after the customer update succeeds. If this second call
 			// fails, the customer changes are already stored on the back end.
@@ -134,7 +137,7 @@ namespace MibeNor.Views.Profile
 		{
 			if (string.IsNullOrEmpty(email))
 				return false;
-			var regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+			var regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 			var match = regex.Match(email);
 			return match.Success;
 		}

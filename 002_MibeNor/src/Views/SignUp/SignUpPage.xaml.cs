@@ -192,13 +192,13 @@ namespace MibeNor.Views.SignUp
             var phoneCode = ViewModel.PhoneCode;
             
             // For Cyprus the number is sent without a dialling prefix; every other country gets
-            // the selected code prepended when one is set, so "+30" and "6912345678" become
-            // "+306912345678".
+            // the selected code prepended when one is set and is not the "-----" placeholder, so
+            // "+30" and "6912345678" become "+306912345678".
             if (ViewModel.CountryIso2 == "CY")
             {
                 telephone = ViewModel.Telephone;
             }
-            else if (!string.IsNullOrWhiteSpace(phoneCode) || phoneCode == "-----" || ViewModel.CountryIso2 == "CY")
+            else if (!string.IsNullOrWhiteSpace(phoneCode) && phoneCode != "-----" || ViewModel.CountryIso2 == "CY")
             {
                 telephone = phoneCode + telephone;
             }
@@ -284,7 +284,7 @@ namespace MibeNor.Views.SignUp
 			{
                 telephone = ViewModel.Telephone;
 			}
-			else if (!string.IsNullOrWhiteSpace(phoneCode) || phoneCode == "-----" || ViewModel.CountryIso2 == "CY")
+			else if (!string.IsNullOrWhiteSpace(phoneCode) && phoneCode != "-----" || ViewModel.CountryIso2 == "CY")
 			{
 				telephone = phoneCode + telephone;
 			}
@@ -485,7 +485,7 @@ namespace MibeNor.Views.SignUp
 				return false;
 			}
 			
-			var regexOf = new Regex("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,3})+)$");
+			var regexOf = new Regex("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,})+)$");
 			var result = regexOf.Match(email);
 			if (result.Success)
 			{
