@@ -2774,7 +2774,7 @@ namespace MibeNor.Classes.Static
         FIPS = "RN",
         IsoNumeric = 663,
         GeoNameId = 3578421,
-        E164 = 1,
+        E164 = 590,
         PhoneCode = "590",
         Currency = "Euro",
         LanguageCodes = "fr"
