@@ -30,6 +30,17 @@ public abstract class AppTest : IDisposable
         return phone;
     }
 
+    /// <summary>On the phone validation page: gets the SMS code for the number and validates it.</summary>
+    protected void ValidatePhone(Phone phone, string number)
+    {
+        phone.Type("Telephone", number);
+        phone.Tap("Get code");
+        phone.Wait("button: Validate");
+        phone.Type("Activation code", Api.SmsCode(number));
+        phone.Tap("Validate");
+        phone.Wait("Your phone number is validated");
+    }
+
     public void Dispose()
     {
         foreach (var phone in phones) phone.Dispose();

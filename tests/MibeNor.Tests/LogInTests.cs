@@ -35,12 +35,7 @@ public class LogInTests : AppTest
         phone.Tap("Log in");
         TryLogIn(phone, "99222222", "secret2");
         Assert.Contains("page: Phone validation", phone.Tap("Activate"));
-        phone.Type("Telephone", "99222222");
-        phone.Tap("Get code");
-        phone.Wait("button: Validate");
-        phone.Type("Activation code", Api.SmsCode("99222222"));
-        phone.Tap("Validate");
-        phone.Wait("Your phone number is validated");
+        ValidatePhone(phone, "99222222");
         phone.Tap("button: Log in");
         phone.Type("Mobile number", "99222222");
         phone.Type("Password", "secret2");

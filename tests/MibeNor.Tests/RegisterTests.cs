@@ -10,12 +10,7 @@ public class RegisterTests : AppTest
     {
         var phone = Launch();
         phone.Tap("Register");
-        phone.Type("Telephone", number);
-        phone.Tap("Get code");
-        phone.Wait("button: Validate");
-        phone.Type("Activation code", Api.SmsCode(number));
-        phone.Tap("Validate");
-        phone.Wait("Your phone number is validated");
+        ValidatePhone(phone, number);
         return phone;
     }
 
