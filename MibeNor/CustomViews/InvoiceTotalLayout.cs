@@ -83,26 +83,26 @@ namespace MibeNor.CustomViews
 
         void DrawLabelGrandTotalWithoutDiscount()
         {
-            Label labelTotal = new MyLabel
+            Label labelSubtotal = new MyLabel
             {
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.End,
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                 Text = AppStrings.Subtotal
             };
-            Children.Add(labelTotal, 1, 0);
+            Children.Add(labelSubtotal, 1, 0);
         }
 
         void DrawLabelDiscount()
         {
-            Label labelTotal = new MyLabel
+            Label labelDiscount = new MyLabel
             {
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.End,
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                 Text = AppStrings.Discount
             };
-            Children.Add(labelTotal, 1, 1);
+            Children.Add(labelDiscount, 1, 1);
         }
 
         void DrawLabelGrandTotal()
@@ -121,7 +121,7 @@ namespace MibeNor.CustomViews
 
         void DrawGrandTotalWithoutDiscount()
         {
-            Label grandTotal = new MyLabel
+            Label grandTotalWithoutDiscount = new MyLabel
             {
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.Start,
@@ -131,17 +131,17 @@ namespace MibeNor.CustomViews
             };
             // The binding format prefixes the euro sign and keeps two decimals, e.g. 12.5 shows as
             // "€12.50".
-            grandTotal.SetBinding(
+            grandTotalWithoutDiscount.SetBinding(
                 Label.TextProperty,
                 "TotalGrandWithoutDiscount",
                 stringFormat: "€{0:F2}");
 
-            Children.Add(grandTotal, 2, 0);
+            Children.Add(grandTotalWithoutDiscount, 2, 0);
         }
 
         void DrawDiscount()
         {
-            Label grandTotal = new MyLabel
+            Label discount = new MyLabel
             {
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.Start,
@@ -149,12 +149,12 @@ namespace MibeNor.CustomViews
                 FontAttributes = FontAttributes.Italic,
                 TextColor = Color.FromHex("#F37B2F")
             };
-            grandTotal.SetBinding(
+            discount.SetBinding(
                 Label.TextProperty,
                 "TotalDiscount",
                 stringFormat: "€{0:F2}");
 
-            Children.Add(grandTotal, 2, 1);
+            Children.Add(discount, 2, 1);
         }
 
         void DrawGrandTotal()

@@ -332,16 +332,16 @@ namespace MibeNor.Helpers
                 client.Timeout = TimeSpan.FromSeconds(200);
             }
 
-            var c = new StringContent(jsonData, Encoding.UTF8, "application/json");
-            using var m = new HttpRequestMessage(methodType, method)
+            var content = new StringContent(jsonData, Encoding.UTF8, "application/json");
+            using var request = new HttpRequestMessage(methodType, method)
             {
-                Content = c
+                Content = content
             };
 
             T result;
             try
             {
-                using var response = await client.SendAsync(m);
+                using var response = await client.SendAsync(request);
                 result = await HandleResponse<T>(response);
             }
             catch (Exception e)

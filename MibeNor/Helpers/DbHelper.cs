@@ -90,12 +90,12 @@ namespace MibeNor.Helpers
             return (await _database.Table<Tags>().ToArrayAsync()).Select(c => c.Name).ToArray();
         }
 
-        public async Task<int> AddRegisteredTag(string customerCode)
+        public async Task<int> AddRegisteredTag(string tag)
         {
-            // Nothing prevents duplicates, so adding the same code twice stores two rows.
+            // Nothing prevents duplicates, so adding the same tag twice stores two rows.
             return await _database.InsertAsync(new Tags
             {
-                Name = customerCode,
+                Name = tag,
             });
         }
 

@@ -12,7 +12,7 @@ namespace MibeNor.ValueConverters
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return ImageSource.FromFile((bool)value ? Constants.ImageRadiounChecked : Constants.ImageRadioUnchecked);
+            return ImageSource.FromFile((bool)value ? Constants.ImageRadioChecked : Constants.ImageRadioUnchecked);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -15,7 +15,7 @@ namespace MibeNor.ViewModels
 
         public ContactUsPageViewModel() : base(AppStrings.Stores)
         {
-            InitCustomMargin(DeviceHelper.ViewWidthTo1Percent, DeviceHelper.ViewWidthToHalf1Percent);
+            InitCustomMargin(DeviceHelper.ViewWidthTo8Percent, DeviceHelper.ViewWidthTo5Percent);
             MapPins = new ObservableCollection<Pin>();
         }
 

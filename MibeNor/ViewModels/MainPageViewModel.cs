@@ -76,9 +76,9 @@ namespace MibeNor.ViewModels
         /// </summary>
         public MainPageViewModel() : base("")
         {
-            // The horizontal margins are one percent of the view width.
-            LabelMargin = new Thickness(DeviceHelper.ViewWidthTo1Percent, 30);
-            PrivacyPolicyMargin = new Thickness(DeviceHelper.ViewWidthTo1Percent, 0, DeviceHelper.ViewWidthTo1Percent, 15);
+            // The horizontal margins are eight percent of the view width.
+            LabelMargin = new Thickness(DeviceHelper.ViewWidthTo8Percent, 30);
+            PrivacyPolicyMargin = new Thickness(DeviceHelper.ViewWidthTo8Percent, 0, DeviceHelper.ViewWidthTo8Percent, 15);
             // The line break puts the first name and the last name on separate lines.
             UserName = LogInManager.Customer.FirstName + "\n" + LogInManager.Customer.LastName;
             OffersTitle = LogInManager.OffersApiHeader;

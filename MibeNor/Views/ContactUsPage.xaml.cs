@@ -83,8 +83,8 @@ namespace MibeNor.Views
 
             if (LocationHelper.IsLocationPermisionEnabled == false)
             {
-                var r = await this.RequestPermision(Permission.Location);
-                if (r != PermissionStatus.Granted)
+                var status = await this.RequestPermision(Permission.Location);
+                if (status != PermissionStatus.Granted)
                     return;
             }
 

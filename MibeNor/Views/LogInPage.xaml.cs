@@ -75,10 +75,10 @@ namespace MibeNor.Views
             
             await this.GetAllStores();
 
-            var u = await UserTools.GetSettings();
-            if (string.IsNullOrWhiteSpace(u.ErrorContext))
+            var settingsResponse = await UserTools.GetSettings();
+            if (string.IsNullOrWhiteSpace(settingsResponse.ErrorContext))
             {
-                Settings.ImagesUrl = u.Settings.ImageModelLocation;
+                Settings.ImagesUrl = settingsResponse.Settings.ImageModelLocation;
             }
 
             SaveUserData();

@@ -221,10 +221,7 @@ namespace MibeNor.Classes.Static
         public const string InvoiceInfoBackground = "invoicebackground";
         public const string ImageRegisterBanner = "registerbanner";
         public const string ImageRadioUnchecked = "radiounchecked";
-        /// <summary>
-        /// This name maps to the checked radio image. Use it as it stands.
-        /// </summary>
-        public const string ImageRadiounChecked = "radiochecked";
+        public const string ImageRadioChecked = "radiochecked";
         public const string ImageRoundCheck = "roundcheck";
         public const string ImageBoxEmpty = "emptybox";
         public const string ImageBoxFill = "fillbox";

@@ -41,8 +41,8 @@ namespace MibeNor.Classes.Static
         public static double InvoiceQrWidthAndHeight => ViewMaxWidth * 0.4;
 
         public static double ButtonsMaxWidth => ViewMaxWidth * 0.6;
-        public static double ViewWidthTo1Percent => ViewMaxWidth * 0.08;
-        public static double ViewWidthToHalf1Percent => ViewMaxWidth * 0.05;
+        public static double ViewWidthTo8Percent => ViewMaxWidth * 0.08;
+        public static double ViewWidthTo5Percent => ViewMaxWidth * 0.05;
 
         public static GridLength QrGridLengthSpacing { get; private set; }
         public static GridLength QrGridLengthWidthAndHeight { get; private set; }

@@ -39,21 +39,21 @@ namespace MibeNor.Classes.Static
                 var json = new JsonCheckB2BUser(userName, pass);
                 // A result code of "1" means success throughout this class. Every other code is
                 // either mapped to a localized message or shown raw.
-                var d = await Helper.PostCheckB2BUser(JsonConvert.SerializeObject(json));
+                var call = await Helper.PostCheckB2BUser(JsonConvert.SerializeObject(json));
 
-                if (d.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != "1")
                 {
                     // These codes mean the request itself was malformed. The server message is
                     // wrapped in the API-format text rather than shown as a credential error.
-                    if (d.ApiResponse.ResponseCode == "120" || d.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
                     {
-                        context = string.Format(AppStrings.WrongAPIFormat, d.ApiResponse.ResponseMsg);
+                        context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (d.ApiResponse.ResponseCode == "305" || d.ApiResponse.ResponseCode == "309")
+                    else if (call.ApiResponse.ResponseCode == "305" || call.ApiResponse.ResponseCode == "309")
                     {
                         context = AppStrings.WrongCredentials;
                     }
-                    else if (d.ApiResponse.ResponseCode == "306")
+                    else if (call.ApiResponse.ResponseCode == "306")
                     {
                         context = AppStrings.AccountDeactivated;
                     }
@@ -61,14 +61,14 @@ namespace MibeNor.Classes.Static
                     {
                         // For unmapped codes the raw code becomes the dialog title and the server
                         // message becomes the body.
-                        title = d.ApiResponse.ResponseCode;
-                        context = d.ApiResponse.ResponseMsg;
+                        title = call.ApiResponse.ResponseCode;
+                        context = call.ApiResponse.ResponseMsg;
                     }
                     return;
                 }
 
                 // Get User
-                var customerClass = await Helper.GetCustomer(d.ApiResponse.ResponseId);
+                var customerClass = await Helper.GetCustomer(call.ApiResponse.ResponseId);
                 if (customerClass.ApiResponse.ResponseCode != "1")
                 {
                     if (customerClass.ApiResponse.ResponseCode == "120" || customerClass.ApiResponse.ResponseCode == "300" ||
@@ -323,35 +323,35 @@ namespace MibeNor.Classes.Static
             {
                 // Register Customer
                 var json = new JsonCreateCustomer("App" + DateTime.Now.ToString("ddMMyyHHmmssfff"), fName, lName, storeCode, bDate, gender, phone, email, optInEmail, optInSms, town, countryCode);
-                var d = await Helper.PostCustomer(JsonConvert.SerializeObject(json));
-                if (d.ApiResponse.ResponseCode != "1")
+                var call = await Helper.PostCustomer(JsonConvert.SerializeObject(json));
+                if (call.ApiResponse.ResponseCode != "1")
                 {
-                    if (d.ApiResponse.ResponseCode == "120" || d.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
                     {
-                        context = string.Format(AppStrings.WrongAPIFormat, d.ApiResponse.ResponseMsg);
+                        context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (d.ApiResponse.ResponseCode == "303")
+                    else if (call.ApiResponse.ResponseCode == "303")
                     {
                         context = AppStrings.UsernameExists;
                     }
-                    else if (d.ApiResponse.ResponseCode == "307")
+                    else if (call.ApiResponse.ResponseCode == "307")
                     {
                         context = AppStrings.InvalidName;
                     }
-                    else if (d.ApiResponse.ResponseCode == "308")
+                    else if (call.ApiResponse.ResponseCode == "308")
                     {
                         context = AppStrings.InvalidSname;
                     }
                     else
                     {
-                        title = d.ApiResponse.ResponseCode;
-                        context = d.ApiResponse.ResponseMsg;
+                        title = call.ApiResponse.ResponseCode;
+                        context = call.ApiResponse.ResponseMsg;
                     }
                     return;
                 }
                 // The id is kept before the second call so it is returned even if the login
                 // creation fails.
-                customerId = d.ApiResponse.ResponseId;
+                customerId = call.ApiResponse.ResponseId;
 
                 // Create User
                 var creatingUserResponse = await CreateB2BUser(customerId, userName, password, requiresPhoneValidation, interestedForMenShoes, interestedForWomenShoes, interestedForKidsShoes);
@@ -750,7 +750,7 @@ namespace MibeNor.Classes.Static
         /// complete. For unmapped codes with an empty message, the ResponseId is shown instead, so
         /// the body is not blank.
         /// </summary>
-        internal static async Task<SuccessResponse> CreateB2BUser(string customerId, string userName, string password, bool requiresPhoneEvaluation, bool interestedForMenShoes, bool interestedForWomenShoes, bool interestedForKidsShoes)
+        internal static async Task<SuccessResponse> CreateB2BUser(string customerId, string userName, string password, bool requiresPhoneValidation, bool interestedForMenShoes, bool interestedForWomenShoes, bool interestedForKidsShoes)
         {
             // By default error title is missing bellow
             var isSuccessfullyRegistered = false;
@@ -759,34 +759,34 @@ namespace MibeNor.Classes.Static
 
             await Task.Run(async () =>
             {
-                var json = new JsonCreateB2BUser(customerId, userName, password, requiresPhoneEvaluation, interestedForMenShoes, interestedForWomenShoes, interestedForKidsShoes);
-                var d = await Helper.PostB2BCustomer(JsonConvert.SerializeObject(json));
-                if (d.ApiResponse.ResponseCode != "1")
+                var json = new JsonCreateB2BUser(customerId, userName, password, requiresPhoneValidation, interestedForMenShoes, interestedForWomenShoes, interestedForKidsShoes);
+                var call = await Helper.PostB2BCustomer(JsonConvert.SerializeObject(json));
+                if (call.ApiResponse.ResponseCode != "1")
                 {
-                    if (d.ApiResponse.ResponseCode == "120" || d.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
                     {
-                        context = string.Format(AppStrings.WrongAPIFormat, d.ApiResponse.ResponseMsg);
+                        context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (d.ApiResponse.ResponseCode == "303")
+                    else if (call.ApiResponse.ResponseCode == "303")
                     {
                         context = AppStrings.UsernameExists;
                     }
-                    else if (d.ApiResponse.ResponseCode == "307")
+                    else if (call.ApiResponse.ResponseCode == "307")
                     {
                         context = AppStrings.InvalidName;
                     }
-                    else if (d.ApiResponse.ResponseCode == "308")
+                    else if (call.ApiResponse.ResponseCode == "308")
                     {
                         context = AppStrings.InvalidSname;
                     }
-                    else if (d.ApiResponse.ResponseCode == "305")
+                    else if (call.ApiResponse.ResponseCode == "305")
                     {
                         context = AppStrings.RegistrationCannotComplete;
                     }
                     else
                     {
-                        title = d.ApiResponse.ResponseCode;
-                        context = string.IsNullOrEmpty(d.ApiResponse.ResponseMsg) ? d.ApiResponse.ResponseId : d.ApiResponse.ResponseMsg;
+                        title = call.ApiResponse.ResponseCode;
+                        context = string.IsNullOrEmpty(call.ApiResponse.ResponseMsg) ? call.ApiResponse.ResponseId : call.ApiResponse.ResponseMsg;
                     }
                     return;
                 }
@@ -822,17 +822,17 @@ namespace MibeNor.Classes.Static
                 foreach (var flag in serialized.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.Boolean).ToList())
                     flag.Value = (bool)flag.Value ? "Y" : "N";
                 var serializedJson = serialized.ToString(Formatting.None);
-                var d = await Helper.PutB2BCustomer(serializedJson);
-                if (d.ApiResponse.ResponseCode != "1")
+                var call = await Helper.PutB2BCustomer(serializedJson);
+                if (call.ApiResponse.ResponseCode != "1")
                 {
-                    if (d.ApiResponse.ResponseCode == "120" || d.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
                     {
-                        context = string.Format(AppStrings.WrongAPIFormat, d.ApiResponse.ResponseMsg);
+                        context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
                     else
                     {
-                        title = d.ApiResponse.ResponseCode;
-                        context = string.IsNullOrEmpty(d.ApiResponse.ResponseMsg) ? d.ApiResponse.ResponseId : d.ApiResponse.ResponseMsg;
+                        title = call.ApiResponse.ResponseCode;
+                        context = string.IsNullOrEmpty(call.ApiResponse.ResponseMsg) ? call.ApiResponse.ResponseId : call.ApiResponse.ResponseMsg;
                     }
                     return;
                 }
@@ -903,21 +903,21 @@ namespace MibeNor.Classes.Static
             await Task.Run(async () =>
             {
                 var json = new JsonSmsCodeValidation("MIBENORLOYALTY", phoneNumber, region, registrationCode);
-                var d = await Helper.PostSmsValidation(JsonConvert.SerializeObject(json));
-                if (d.ApiResponse.ResponseCode != "1")
+                var call = await Helper.PostSmsValidation(JsonConvert.SerializeObject(json));
+                if (call.ApiResponse.ResponseCode != "1")
                 {
-                    if (d.ApiResponse.ResponseCode == "120" || d.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
                     {
-                        context = string.Format(AppStrings.WrongAPIFormat, d.ApiResponse.ResponseMsg);
+                        context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (d.ApiResponse.ResponseCode == "301")
+                    else if (call.ApiResponse.ResponseCode == "301")
                     {
                         context = AppStrings.SomethingWentWrong;
                     }
                     else
                     {
-                        title = d.ApiResponse.ResponseCode;
-                        context = d.ApiResponse.ResponseMsg;
+                        title = call.ApiResponse.ResponseCode;
+                        context = call.ApiResponse.ResponseMsg;
                     }
                     return;
                 }
@@ -1103,22 +1103,22 @@ namespace MibeNor.Classes.Static
                 // received, and each pass moves the shared request to the next page.
                 while (count < totalItemStock)
                 {
-                    var concreteInvoices = await Helper.PostListItemStock(JsonConvert.SerializeObject(json));
-                    if (concreteInvoices.ApiResponse.ResponseCode != "1")
+                    var concreteItemStock = await Helper.PostListItemStock(JsonConvert.SerializeObject(json));
+                    if (concreteItemStock.ApiResponse.ResponseCode != "1")
                     {
                         // Compare it so that if it is 300 codes, then show it wrong api format, else show the number
-                        if (int.TryParse(concreteInvoices.ApiResponse.ResponseCode, out int code) && code >= 300 && code <= 327)
+                        if (int.TryParse(concreteItemStock.ApiResponse.ResponseCode, out int code) && code >= 300 && code <= 327)
                         {
-                            context = string.Format(AppStrings.WrongAPIFormat, concreteInvoices.ApiResponse.ResponseMsg);
+                            context = string.Format(AppStrings.WrongAPIFormat, concreteItemStock.ApiResponse.ResponseMsg);
                         }
                         else
                         {
-                            title = concreteInvoices.ApiResponse.ResponseCode;
-                            context = concreteInvoices.ApiResponse.ResponseMsg;
+                            title = concreteItemStock.ApiResponse.ResponseCode;
+                            context = concreteItemStock.ApiResponse.ResponseMsg;
                         }
                         return;
                     }
-                    items.AddRange(concreteInvoices.List);
+                    items.AddRange(concreteItemStock.List);
                     json.IncreasePageNumber();
                     count += json.GetPageSize();
                 }

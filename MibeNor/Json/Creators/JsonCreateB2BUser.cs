@@ -11,7 +11,7 @@ namespace MibeNor.Json.Creators
         /// Constructor for a new business user. The four flags map in order to BooleanField01
         /// through BooleanField04: phone check, then men, women and kids shoes.
         /// </summary>
-        public JsonCreateB2BUser(string customerCode, string userName, string password, bool requiresPhoneEvaluation, bool interestedForMenShoes, bool interestedForWomenShoes, bool interestedForKidsShoes)
+        public JsonCreateB2BUser(string customerCode, string userName, string password, bool requiresPhoneValidation, bool interestedForMenShoes, bool interestedForWomenShoes, bool interestedForKidsShoes)
         {
             var passEncoded = password.EncodeString();
 
@@ -24,7 +24,7 @@ namespace MibeNor.Json.Creators
                 UserPassword = passEncoded,
                 MaxItemsToOrder = "100",
                 MaxTimeToOrder = "23:59",
-                BooleanField01Value = requiresPhoneEvaluation,
+                BooleanField01Value = requiresPhoneValidation,
                 BooleanField02Value = interestedForMenShoes,
                 BooleanField03Value = interestedForWomenShoes,
                 BooleanField04Value = interestedForKidsShoes,

@@ -76,8 +76,8 @@ namespace MibeNor.Views.Recovery
         private async void SendActivationCode()
         {
             if (CodeGenerator.ShouldSendValidationCode(ViewModel.UserPhone)) {
-                string temp = CodeGenerator.GetCode(ViewModel.UserPhone);
-                CodeGenerator.AddApiResponse(await UserTools.SendRegistrationCodeOverSms(ViewModel.UserPhone, ViewModel.UserCountryIso, temp));
+                string code = CodeGenerator.GetCode(ViewModel.UserPhone);
+                CodeGenerator.AddApiResponse(await UserTools.SendRegistrationCodeOverSms(ViewModel.UserPhone, ViewModel.UserCountryIso, code));
             } else {
                 ViewModel.InstructionsText = AppStrings.AccountRecoveryStep2ExistingCode;
             }
