@@ -69,7 +69,7 @@ namespace MibeNor.Helpers
 
         public async Task<StoreClass> GetAllStores()
         {
-            var parameterizedUrl = string.Format(_apiGetStores, LogInManager.GetToken(), "active");
+            var parameterizedUrl = string.Format(_apiGetStores, LogInManager.GetToken(), Constants.ApiActive);
 
             return await GetFromApiNew<StoreClass>(parameterizedUrl);
         }
@@ -156,7 +156,7 @@ namespace MibeNor.Helpers
             if (size > 547) { size = 547; }
 
             var sb = new StringBuilder();
-            sb.Append("https://chart.googleapis.com/");
+            sb.Append(Constants.QrApiUrl);
             sb.AppendFormat(_apiGetQrCode, size, code);
 
             return sb.ToString();
@@ -293,7 +293,7 @@ namespace MibeNor.Helpers
 
             // Only "1" counts as success. HTTP errors, exceptions and service-side errors are all
             // sent to crash analytics.
-            if (result.ApiResponse.ResponseCode != "1")
+            if (result.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
             {
                 // The token is masked before the URL is logged, because the token is part of the
                 // query string.
@@ -349,7 +349,7 @@ namespace MibeNor.Helpers
                 result = await HandleException<T>(e);
             }
 
-            if (result.ApiResponse.ResponseCode != "1")
+            if (result.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
             {
                 // The JSON body is masked with HideToken because it can hold the session token.
                 AppCenterManager.SubmitIssue(methodType, method, result.ApiResponse, HideToken(jsonData));

@@ -110,7 +110,7 @@ namespace MibeNor.Classes.Static
 
             // Response code "1" is treated as success; on any other code the caption is not looked
             // up.
-            if (udfRecords.ApiResponse.ResponseCode == "1")
+            if (udfRecords.ApiResponse.ResponseCode == Constants.ApiResponseSuccess)
             {
                 OffersApiHeader = udfRecords.UserDefinedFields.FirstOrDefault(c => c.FieldCode == "attribute_1" && c.FieldAppliedTo == "items and models")?.FieldCaption;
             }

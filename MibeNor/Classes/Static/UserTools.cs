@@ -41,19 +41,19 @@ namespace MibeNor.Classes.Static
                 // either mapped to a localized message or shown raw.
                 var call = await Helper.PostCheckB2BUser(JsonConvert.SerializeObject(json));
 
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
                     // These codes mean the request itself was malformed. The server message is
                     // wrapped in the API-format text rather than shown as a credential error.
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (call.ApiResponse.ResponseCode == "305" || call.ApiResponse.ResponseCode == "309")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse305 || call.ApiResponse.ResponseCode == Constants.ApiResponse309)
                     {
                         context = AppStrings.WrongCredentials;
                     }
-                    else if (call.ApiResponse.ResponseCode == "306")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse306)
                     {
                         context = AppStrings.AccountDeactivated;
                     }
@@ -69,10 +69,10 @@ namespace MibeNor.Classes.Static
 
                 // Get User
                 var customerClass = await Helper.GetCustomer(call.ApiResponse.ResponseId);
-                if (customerClass.ApiResponse.ResponseCode != "1")
+                if (customerClass.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (customerClass.ApiResponse.ResponseCode == "120" || customerClass.ApiResponse.ResponseCode == "300" ||
-                        customerClass.ApiResponse.ResponseCode == "301" || customerClass.ApiResponse.ResponseCode == "303")
+                    if (customerClass.ApiResponse.ResponseCode == Constants.ApiResponse120 || customerClass.ApiResponse.ResponseCode == Constants.ApiResponse300 ||
+                        customerClass.ApiResponse.ResponseCode == Constants.ApiResponse301 || customerClass.ApiResponse.ResponseCode == Constants.ApiResponse303)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, customerClass.ApiResponse.ResponseMsg);
                     }
@@ -86,10 +86,10 @@ namespace MibeNor.Classes.Static
 
                 // Get B2B User
                 var b2bCall = await Helper.GetB2BUser(userName);
-                if (b2bCall.ApiResponse.ResponseCode != "1")
+                if (b2bCall.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (b2bCall.ApiResponse.ResponseCode == "120" || b2bCall.ApiResponse.ResponseCode == "300" ||
-                        b2bCall.ApiResponse.ResponseCode == "310")
+                    if (b2bCall.ApiResponse.ResponseCode == Constants.ApiResponse120 || b2bCall.ApiResponse.ResponseCode == Constants.ApiResponse300 ||
+                        b2bCall.ApiResponse.ResponseCode == Constants.ApiResponse310)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, b2bCall.ApiResponse.ResponseMsg);
                     }
@@ -134,14 +134,14 @@ namespace MibeNor.Classes.Static
             await Task.Run(async () =>
             {
                 var b2bCall = await Helper.GetB2BUser(userName);
-                if (b2bCall.ApiResponse.ResponseCode != "1")
+                if (b2bCall.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (b2bCall.ApiResponse.ResponseCode == "120" || b2bCall.ApiResponse.ResponseCode == "300" ||
-                        b2bCall.ApiResponse.ResponseCode == "310")
+                    if (b2bCall.ApiResponse.ResponseCode == Constants.ApiResponse120 || b2bCall.ApiResponse.ResponseCode == Constants.ApiResponse300 ||
+                        b2bCall.ApiResponse.ResponseCode == Constants.ApiResponse310)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, b2bCall.ApiResponse.ResponseMsg);
                     }
-                    else if (b2bCall.ApiResponse.ResponseCode == "500")
+                    else if (b2bCall.ApiResponse.ResponseCode == Constants.ApiResponse500)
                     {
                         // When a user name is not found, the lookup fails, yet the name is
                         // available. The context still holds a message, so callers must read
@@ -192,23 +192,23 @@ namespace MibeNor.Classes.Static
             await Task.Run(async () =>
             {
                 // Get Customer
-                var call = await Helper.GetCustomerByPhone(phoneNumber, phoneRegion, "person");
-                if (call.ApiResponse.ResponseCode != "1")
+                var call = await Helper.GetCustomerByPhone(phoneNumber, phoneRegion, Constants.ApiPerson);
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "300" || call.ApiResponse.ResponseCode == "120" ||
-                        call.ApiResponse.ResponseCode == "301" || call.ApiResponse.ResponseCode == "302")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse300 || call.ApiResponse.ResponseCode == Constants.ApiResponse120 ||
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse301 || call.ApiResponse.ResponseCode == Constants.ApiResponse302)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (call.ApiResponse.ResponseCode == "303")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse303)
                     {
                         context = AppStrings.IncorrectRegion;
                     }
-                    else if (call.ApiResponse.ResponseCode == "304")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse304)
                     {
                         context = AppStrings.IncorrectTelephoneFormat;
                     }
-                    else if (call.ApiResponse.ResponseCode == "200")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse200)
                     {
                         context = AppStrings.IllegalPhoneInSystem;
                     }
@@ -246,10 +246,10 @@ namespace MibeNor.Classes.Static
             {
                 // Get All Stores
                 var call = await Helper.GetAllStores();
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "300" ||
-                        call.ApiResponse.ResponseCode == "301" || call.ApiResponse.ResponseCode == "303")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse300 ||
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse301 || call.ApiResponse.ResponseCode == Constants.ApiResponse303)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -282,9 +282,9 @@ namespace MibeNor.Classes.Static
             {
                 // Get Settings
                 var call = await Helper.GetSettings();
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "300")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse300)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -324,21 +324,21 @@ namespace MibeNor.Classes.Static
                 // Register Customer
                 var json = new JsonCreateCustomer("App" + DateTime.Now.ToString("ddMMyyHHmmssfff"), fName, lName, storeCode, bDate, gender, phone, email, optInEmail, optInSms, town, countryCode);
                 var call = await Helper.PostCustomer(JsonConvert.SerializeObject(json));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (call.ApiResponse.ResponseCode == "303")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse303)
                     {
                         context = AppStrings.UsernameExists;
                     }
-                    else if (call.ApiResponse.ResponseCode == "307")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse307)
                     {
                         context = AppStrings.InvalidName;
                     }
-                    else if (call.ApiResponse.ResponseCode == "308")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse308)
                     {
                         context = AppStrings.InvalidSname;
                     }
@@ -388,21 +388,21 @@ namespace MibeNor.Classes.Static
                 // Update Customer
                 var json = new JsonModifyCustomer(newCustomer);
                 var call = await Helper.PutCustomer(JsonConvert.SerializeObject(json));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (call.ApiResponse.ResponseCode == "303")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse303)
                     {
                         context = AppStrings.UsernameExists;
                     }
-                    else if (call.ApiResponse.ResponseCode == "307")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse307)
                     {
                         context = AppStrings.InvalidName;
                     }
-                    else if (call.ApiResponse.ResponseCode == "308")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse308)
                     {
                         context = AppStrings.InvalidSname;
                     }
@@ -443,10 +443,10 @@ namespace MibeNor.Classes.Static
                 // Get Total Count
                 var pursingInvoicesJson = new JsonListInvoices(customerCode365);
                 var totalInvoicesCount = await Helper.PostGetListInvoicesCount(JsonConvert.SerializeObject(pursingInvoicesJson));
-                if (totalInvoicesCount.ApiResponse.ResponseCode != "1")
+                if (totalInvoicesCount.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (totalInvoicesCount.ApiResponse.ResponseCode == "120" || totalInvoicesCount.ApiResponse.ResponseCode == "20" ||
-                        totalInvoicesCount.ApiResponse.ResponseCode == "304" || totalInvoicesCount.ApiResponse.ResponseCode == "305")
+                    if (totalInvoicesCount.ApiResponse.ResponseCode == Constants.ApiResponse120 || totalInvoicesCount.ApiResponse.ResponseCode == Constants.ApiResponse20 ||
+                        totalInvoicesCount.ApiResponse.ResponseCode == Constants.ApiResponse304 || totalInvoicesCount.ApiResponse.ResponseCode == Constants.ApiResponse305)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, totalInvoicesCount.ApiResponse.ResponseMsg);
                     }
@@ -476,10 +476,10 @@ namespace MibeNor.Classes.Static
                 while (count < totalInvoices)
                 {
                     var concreteInvoices = await Helper.PostGetListInvoices(JsonConvert.SerializeObject(pursingInvoicesJson));
-                    if (concreteInvoices.ApiResponse.ResponseCode != "1")
+                    if (concreteInvoices.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                     {
-                        if (concreteInvoices.ApiResponse.ResponseCode == "120" || concreteInvoices.ApiResponse.ResponseCode == "20" ||
-                            concreteInvoices.ApiResponse.ResponseCode == "304" || concreteInvoices.ApiResponse.ResponseCode == "305")
+                        if (concreteInvoices.ApiResponse.ResponseCode == Constants.ApiResponse120 || concreteInvoices.ApiResponse.ResponseCode == Constants.ApiResponse20 ||
+                            concreteInvoices.ApiResponse.ResponseCode == Constants.ApiResponse304 || concreteInvoices.ApiResponse.ResponseCode == Constants.ApiResponse305)
                         {
                             context = string.Format(AppStrings.WrongAPIFormat, concreteInvoices.ApiResponse.ResponseMsg);
                         }
@@ -520,10 +520,10 @@ namespace MibeNor.Classes.Static
             {
                 // Get Customer
                 var call = await Helper.GetCustomer(customerCode);
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "300" ||
-                        call.ApiResponse.ResponseCode == "301" || call.ApiResponse.ResponseCode == "303")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse300 ||
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse301 || call.ApiResponse.ResponseCode == Constants.ApiResponse303)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -557,10 +557,10 @@ namespace MibeNor.Classes.Static
             {
                 // Get B2B User
                 var call = await Helper.GetB2BUserByUserCode(customerCode);
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "300" ||
-                        call.ApiResponse.ResponseCode == "310")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse300 ||
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse310)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -602,10 +602,10 @@ namespace MibeNor.Classes.Static
                 // Counting is switched off so the call returns rows; only one page is requested.
                 jsonListCustomers.SetOnlyCounted(false);
                 var call = await Helper.PostListCustomers(JsonConvert.SerializeObject(jsonListCustomers));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20" || 
-                        call.ApiResponse.ResponseCode == "301" || call.ApiResponse.ResponseCode == "305")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20 || 
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse301 || call.ApiResponse.ResponseCode == Constants.ApiResponse305)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -646,11 +646,11 @@ namespace MibeNor.Classes.Static
                 // Transfer
                 var jsonTransfer = new JsonTransferMemberPoints(fromCustomerCode, toCustomerCode, pointsToTransfer, comments);
                 NewApiResponse newApiResponse = await Helper.PostTransferPointsBetweenMembers(JsonConvert.SerializeObject(jsonTransfer));
-                if (newApiResponse.ApiResponse.ResponseCode != "1")
+                if (newApiResponse.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (newApiResponse.ApiResponse.ResponseCode == "120" || newApiResponse.ApiResponse.ResponseCode == "20" ||
-                        newApiResponse.ApiResponse.ResponseCode == "303" || newApiResponse.ApiResponse.ResponseCode == "304" ||
-                        newApiResponse.ApiResponse.ResponseCode == "305" || newApiResponse.ApiResponse.ResponseCode == "351")
+                    if (newApiResponse.ApiResponse.ResponseCode == Constants.ApiResponse120 || newApiResponse.ApiResponse.ResponseCode == Constants.ApiResponse20 ||
+                        newApiResponse.ApiResponse.ResponseCode == Constants.ApiResponse303 || newApiResponse.ApiResponse.ResponseCode == Constants.ApiResponse304 ||
+                        newApiResponse.ApiResponse.ResponseCode == Constants.ApiResponse305 || newApiResponse.ApiResponse.ResponseCode == Constants.ApiResponse351)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, newApiResponse.ApiResponse.ResponseMsg);
                     }
@@ -689,7 +689,7 @@ namespace MibeNor.Classes.Static
             {
                 // Get Count
                 CountResponseClass countRes = await Helper.GetListLoyaltyTransfersCount(customerCode);
-                if (countRes.ApiResponse.ResponseCode != "1")
+                if (countRes.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
                     context = string.Format(AppStrings.WrongAPIFormat, countRes.ApiResponse.ResponseCode + " - " + countRes.ApiResponse.ResponseMsg);
                     return;
@@ -704,7 +704,7 @@ namespace MibeNor.Classes.Static
 
                 // Get Transactions
                 var page = 0;
-                const int pageSize = 100;
+                const int pageSize = Constants.ApiMaximumPageSize;
                 // Pages are 1-based. With a count of 250, pages 1, 2 and 3 are read, and the loop
                 // stops once 3 × 100 = 300 is no longer below 250. A count of exactly 200 reads
                 // two pages.
@@ -712,7 +712,7 @@ namespace MibeNor.Classes.Static
                 {
                     page++;
                     LoyaltyTransactionsClass callRes = await Helper.GetListLoyaltyTransfers(customerCode, page, pageSize);
-                    if (callRes.ApiResponse.ResponseCode != "1")
+                    if (callRes.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, callRes.ApiResponse.ResponseCode + " - " + callRes.ApiResponse.ResponseMsg);
                         return;
@@ -761,25 +761,25 @@ namespace MibeNor.Classes.Static
             {
                 var json = new JsonCreateB2BUser(customerId, userName, password, requiresPhoneValidation, interestedForMenShoes, interestedForWomenShoes, interestedForKidsShoes);
                 var call = await Helper.PostB2BCustomer(JsonConvert.SerializeObject(json));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (call.ApiResponse.ResponseCode == "303")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse303)
                     {
                         context = AppStrings.UsernameExists;
                     }
-                    else if (call.ApiResponse.ResponseCode == "307")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse307)
                     {
                         context = AppStrings.InvalidName;
                     }
-                    else if (call.ApiResponse.ResponseCode == "308")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse308)
                     {
                         context = AppStrings.InvalidSname;
                     }
-                    else if (call.ApiResponse.ResponseCode == "305")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse305)
                     {
                         context = AppStrings.RegistrationCannotComplete;
                     }
@@ -823,9 +823,9 @@ namespace MibeNor.Classes.Static
                     flag.Value = (bool)flag.Value ? "Y" : "N";
                 var serializedJson = serialized.ToString(Formatting.None);
                 var call = await Helper.PutB2BCustomer(serializedJson);
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -863,11 +863,11 @@ namespace MibeNor.Classes.Static
             {
                 var json = new JsonChangeB2BUserPassword(customerCode, userName, password);
                 NewApiResponse call = await Helper.PutChangeB2BUserPassword(JsonConvert.SerializeObject(json));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "20" || call.ApiResponse.ResponseCode == "120" ||
-                        call.ApiResponse.ResponseCode == "302" || call.ApiResponse.ResponseCode == "305" ||
-                        call.ApiResponse.ResponseCode == "308" || call.ApiResponse.ResponseCode == "309")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse20 || call.ApiResponse.ResponseCode == Constants.ApiResponse120 ||
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse302 || call.ApiResponse.ResponseCode == Constants.ApiResponse305 ||
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse308 || call.ApiResponse.ResponseCode == Constants.ApiResponse309)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -902,15 +902,15 @@ namespace MibeNor.Classes.Static
 
             await Task.Run(async () =>
             {
-                var json = new JsonSmsCodeValidation("MIBENORLOYALTY", phoneNumber, region, registrationCode);
+                var json = new JsonSmsCodeValidation(Constants.AppCodeIn365, phoneNumber, region, registrationCode);
                 var call = await Helper.PostSmsValidation(JsonConvert.SerializeObject(json));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
-                    else if (call.ApiResponse.ResponseCode == "301")
+                    else if (call.ApiResponse.ResponseCode == Constants.ApiResponse301)
                     {
                         context = AppStrings.SomethingWentWrong;
                     }
@@ -949,9 +949,9 @@ namespace MibeNor.Classes.Static
             {
                 // A separate ApiHelper instance is used here instead of the shared Helper.
                 var helper = new ApiHelper();
-                var json = new JsonClaimRegistrationGiftPoints(customerCode, "MIBENORLOYALTY");
+                var json = new JsonClaimRegistrationGiftPoints(customerCode, Constants.AppCodeIn365);
                 var call = await helper.PostAcquireGiftPointsOnRegister(JsonConvert.SerializeObject(json));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
                     context = AppStrings.UnexpectedError;
                     return;
@@ -979,9 +979,9 @@ namespace MibeNor.Classes.Static
             {
                 // Get All Loyalty Member Types
                 var call = await Helper.GetListLoyaltyMemberType();
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20)
                     {
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
                     }
@@ -1021,11 +1021,11 @@ namespace MibeNor.Classes.Static
                 var json = new JsonListModels(type);
                 json.SetOnlyCounted(false);
                 var call = await Helper.PostListModels(JsonConvert.SerializeObject(json));
-                if (call.ApiResponse.ResponseCode != "1")
+                if (call.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
                     hasError = true;
-                    if (call.ApiResponse.ResponseCode == "120" || call.ApiResponse.ResponseCode == "20" ||
-                        call.ApiResponse.ResponseCode == "301" || call.ApiResponse.ResponseCode == "305")
+                    if (call.ApiResponse.ResponseCode == Constants.ApiResponse120 || call.ApiResponse.ResponseCode == Constants.ApiResponse20 ||
+                        call.ApiResponse.ResponseCode == Constants.ApiResponse301 || call.ApiResponse.ResponseCode == Constants.ApiResponse305)
                     {
                         title = AppStrings.Ooops;
                         context = string.Format(AppStrings.WrongAPIFormat, call.ApiResponse.ResponseMsg);
@@ -1072,7 +1072,7 @@ namespace MibeNor.Classes.Static
                     : new string[0];
                 var json = new JsonListStock(modelCodes, storeCodes);
                 var countResult = await Helper.PostListItemStockCount(JsonConvert.SerializeObject(json));
-                if (countResult.ApiResponse.ResponseCode != "1")
+                if (countResult.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
                     // Compare it so that if it is 300 codes, then show it wrong api format, else show the number
                     if (int.TryParse(countResult.ApiResponse.ResponseCode, out int code) && code >= 300 && code <= 327)
@@ -1104,7 +1104,7 @@ namespace MibeNor.Classes.Static
                 while (count < totalItemStock)
                 {
                     var concreteItemStock = await Helper.PostListItemStock(JsonConvert.SerializeObject(json));
-                    if (concreteItemStock.ApiResponse.ResponseCode != "1")
+                    if (concreteItemStock.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                     {
                         // Compare it so that if it is 300 codes, then show it wrong api format, else show the number
                         if (int.TryParse(concreteItemStock.ApiResponse.ResponseCode, out int code) && code >= 300 && code <= 327)

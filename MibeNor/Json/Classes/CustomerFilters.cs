@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 
 namespace MibeNor.Json.Classes
 {
@@ -34,7 +35,7 @@ namespace MibeNor.Json.Classes
 		/// Company type.
 		/// </summary>
 		[JsonProperty(PropertyName = "company_type")]
-		public string CompanyType { get => "person"; }
+		public string CompanyType { get => Constants.ApiPerson; }
 
 		/// <summary>
 		/// Company name selection.
@@ -64,7 +65,7 @@ namespace MibeNor.Json.Classes
 		/// Active type = Active.
 		/// </summary>
 		[JsonProperty(PropertyName = "active_type")]
-		public string ActiveType { get => "active"; }
+		public string ActiveType { get => Constants.ApiActive; }
 
 		/// <summary>
 		/// Date of birth (from).

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 
 namespace MibeNor.Json.Classes
 {
@@ -22,7 +23,7 @@ namespace MibeNor.Json.Classes
             // value is set.
             get => (!string.IsNullOrEmpty(activeType)) ?
                 activeType :
-                "active";       // active models
+                Constants.ApiActive;       // active models
             set => activeType = value;
         }
 
@@ -40,7 +41,7 @@ namespace MibeNor.Json.Classes
             // is treated as unset.
             get => (!string.IsNullOrEmpty(ecommerceType)) ?
                 ecommerceType :
-                "eCommerceOnly";       // models for eCommerce only 
+                Constants.ApiECommerceOnly;       // models for eCommerce only 
             set => ecommerceType = value;
         }
 

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 
 namespace MibeNor.Json.Classes
 {
@@ -30,10 +31,10 @@ namespace MibeNor.Json.Classes
         public int PageSize
         {
             // Unset means 100 rows.
-            get => pageSize != 0 ? pageSize : 100;
+            get => pageSize != 0 ? pageSize : Constants.ApiMaximumPageSize;
             // Only 1 to 100 is kept; anything else becomes 100, not clamped, so 0 or 500 both give
             // 100.
-            set => pageSize = (value > 0 && value < 101) ? value : 100;
+            set => pageSize = (value > 0 && value < 101) ? value : Constants.ApiMaximumPageSize;
         }
 
         /// <summary>
@@ -45,9 +46,9 @@ namespace MibeNor.Json.Classes
         {
             // Defaults to "Y", meaning only a count is returned; callers that need records must
             // set a different value.
-            get => !string.IsNullOrEmpty(onlyCounted) ? onlyCounted : "Y";
+            get => !string.IsNullOrEmpty(onlyCounted) ? onlyCounted : Constants.ApiOnlyCounted;
             // A null or empty value cannot clear the flag; it resets to "Y".
-            set => onlyCounted = !string.IsNullOrEmpty(value) ? value : "Y";
+            set => onlyCounted = !string.IsNullOrEmpty(value) ? value : Constants.ApiOnlyCounted;
         }
     }
 }

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 
 namespace MibeNor.Json.Classes
 {
@@ -14,7 +15,7 @@ namespace MibeNor.Json.Classes
         {
             // Defaults to "active" when unset or whitespace, so a caller that never sets it still
             // sends "active".
-            get => !string.IsNullOrWhiteSpace(activeType) ? activeType : "active";
+            get => !string.IsNullOrWhiteSpace(activeType) ? activeType : Constants.ApiActive;
             set
             {
                 activeType = value;
@@ -27,7 +28,7 @@ namespace MibeNor.Json.Classes
         {
             // Defaults to "eCommerceOnly" when unset or whitespace. Clearing the value does not
             // turn the filter off; it falls back to this default.
-            get => !string.IsNullOrWhiteSpace(ecommerceType) ? ecommerceType : "eCommerceOnly";
+            get => !string.IsNullOrWhiteSpace(ecommerceType) ? ecommerceType : Constants.ApiECommerceOnly;
             set
             {
                 ecommerceType = value;

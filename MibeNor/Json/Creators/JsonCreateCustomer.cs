@@ -1,5 +1,6 @@
 using System;
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 using MibeNor.Json.Classes;
 
 namespace MibeNor.Json.Creators
@@ -30,7 +31,7 @@ namespace MibeNor.Json.Creators
                 FromMobileDevice = true,
                 Town = string.IsNullOrEmpty(town) ? "" : town,
                 CountryCodeIso2 = string.IsNullOrEmpty(countryCode) ? "" : countryCode,
-                LoyaltyFactor = 1d
+                LoyaltyFactor = Constants.CustomerDefaultLoyaltyFactor
             };
         }
 

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 using MibeNor.Json.Classes;
 
 namespace MibeNor.Json.Creators
@@ -26,7 +27,7 @@ namespace MibeNor.Json.Creators
         /// </summary>
         public void SetOnlyCounted(bool onlyCounted)
         {
-            filterDefine.OnlyCounted = onlyCounted ? "Y" : "N";
+            filterDefine.OnlyCounted = onlyCounted ? Constants.ApiOnlyCounted : Constants.ApiNotOnlyCounted;
         }
     }
 }

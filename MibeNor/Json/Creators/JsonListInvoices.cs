@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 using MibeNor.Json.Classes;
 
 namespace MibeNor.Json.Creators
@@ -28,7 +29,7 @@ namespace MibeNor.Json.Creators
 
         public void SetOnlyCounted(bool onlyCounted)
         {
-            filterDefine.OnlyCounted = onlyCounted ? "Y" : "N";
+            filterDefine.OnlyCounted = onlyCounted ? Constants.ApiOnlyCounted : Constants.ApiNotOnlyCounted;
         }
 
         /// <summary>

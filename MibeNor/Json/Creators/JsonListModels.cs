@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using MibeNor.Enums;
+using MibeNor.Classes.Static;
 using MibeNor.Json.Classes;
 using System.Runtime.CompilerServices;
 
@@ -15,15 +16,15 @@ namespace MibeNor.Json.Creators
             {
                 // Men's and women's offers also include unisex models, for example
                 // "OFFERMEN,OFFERUNISEX".
-                case OfferType.Men: modelTypesToSearch = string.Join(",", new[] { "OFFERMEN", "OFFERUNISEX" });
+                case OfferType.Men: modelTypesToSearch = string.Join(",", new[] { Constants.ApiOnOfferMenIdentifier, Constants.ApiOnOfferUnisexIdentifier });
                     break;
                 case OfferType.Women:
-                    modelTypesToSearch = string.Join(",", new[] {"OFFERWOMEN", "OFFERUNISEX"});
+                    modelTypesToSearch = string.Join(",", new[] {Constants.ApiOnOfferWomenIdentifier, Constants.ApiOnOfferUnisexIdentifier});
                     break;
                 // Every value other than Men and Women, including Kids, searches only kids'
                 // offers.
                 default : 
-                    modelTypesToSearch = "OFFERKIDS";
+                    modelTypesToSearch = Constants.ApiOnOfferKidsIdentifier;
                     break;
             }
 
@@ -40,7 +41,7 @@ namespace MibeNor.Json.Creators
 
         public void SetOnlyCounted(bool onlyCounted)
         {
-            filterDefine.OnlyCounted = onlyCounted ? "Y" : "N";
+            filterDefine.OnlyCounted = onlyCounted ? Constants.ApiOnlyCounted : Constants.ApiNotOnlyCounted;
         }
     }
 }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using MibeNor.Enums;
+using MibeNor.Classes.Static;
 using MibeNor.Json.Classes;
 using System.Runtime.CompilerServices;
 
@@ -30,7 +31,7 @@ namespace MibeNor.Json.Creators
 
         public void SetOnlyCounted(bool onlyCounted)
         {
-            filterDefine.OnlyCounted = onlyCounted ? "Y" : "N";
+            filterDefine.OnlyCounted = onlyCounted ? Constants.ApiOnlyCounted : Constants.ApiNotOnlyCounted;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using MibeNor.Classes.Static;
 using MibeNor.Json.Classes;
 
 namespace MibeNor.Json.Creators
@@ -27,7 +28,7 @@ namespace MibeNor.Json.Creators
                 CustomerCodeTo = toCustomerCode,
                 PointsToTransfer = pointsToTransfer,
                 Comments = comments,
-                AppCode365 = "MIBENORLOYALTY"
+                AppCode365 = Constants.AppCodeIn365
             };
         }
     }
