@@ -24,7 +24,7 @@ namespace MibeNor.Droid
             // The token is kept in a static so other code can read it, then broadcast under
             // "TokenRegistered" to anything subscribed through MessagingCenter.
             MainActivity.FCMRegistrationToken = token;
-            Xamarin.Forms.MessagingCenter.Send(token, "TokenRegistered");
+            Xamarin.Forms.MessagingCenter.Send(token, Constants.TokenRegistered);
             // Hub registration runs on every new token, because a refreshed token invalidates the
             // earlier registration handle.
             SendRegistrationTokenToAzureNotificationHub(token);
@@ -37,12 +37,12 @@ namespace MibeNor.Droid
             try
             {
                 //INSERT YOUR HUB INFO HERE
-                var hub = new WindowsAzure.Messaging.NotificationHub("MibeNorNotificationService", "Endpoint=sb://your-namespace.servicebus.windows.net/;SharedAccessKeyName=DefaultListenSharedAccessSignature;SharedAccessKey=YOUR_SHARED_ACCESS_KEY", this);
+                var hub = new WindowsAzure.Messaging.NotificationHub(Constants.NotificationHubName, "Endpoint=sb://your-namespace.servicebus.windows.net/;SharedAccessKeyName=DefaultListenSharedAccessSignature;SharedAccessKey=YOUR_SHARED_ACCESS_KEY", this);
                 var registration = hub.Register(token, Constants.SubscriptionTags);
                 // The template registration reuses the handle returned by the native registration
                 // and the same subscription tags.
                 hub.RegisterTemplate(registration.PNSHandle, "defaultTemplate", Constants.FCMTemplateBody, Constants.SubscriptionTags);
-                Xamarin.Forms.MessagingCenter.Send(Constants.SubscriptionTags, "TagsRegistered");
+                Xamarin.Forms.MessagingCenter.Send(Constants.SubscriptionTags, Constants.TagsRegistered);
             }
             catch (Exception e)
             {
@@ -214,11 +214,11 @@ namespace MibeNor.Droid
             {
                 // This channel ID must match the one created in
                 // MainActivity.CreateNotificationChannel.
-                string channelId = "MibeNorAppChannelId";
-                string channelName = "MibeNorAppChannel";
+                string channelId = Constants.NotificationChannelId;
+                string channelName = Constants.NotificationChannelName;
                 NotificationImportance importance = NotificationImportance.Max;
                 var notificationChannel = new NotificationChannel(channelId, channelName, importance);
-                notificationChannel.Description = "MibeNor";
+                notificationChannel.Description = Constants.AppName;
                 notificationBuilder.SetChannelId(channelId);
 
                 notificationManager.CreateNotificationChannel(notificationChannel);

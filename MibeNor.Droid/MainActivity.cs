@@ -145,7 +145,7 @@ namespace MibeNor.Droid
             if (Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 string description = string.Empty;
-                var channel = new NotificationChannel("MibeNorAppChannelId", "MibeNorAppChannel",
+                var channel = new NotificationChannel(Constants.NotificationChannelId, Constants.NotificationChannelName,
                     NotificationImportance.Max)
                 {
                     Description = description

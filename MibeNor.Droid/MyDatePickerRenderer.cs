@@ -1,5 +1,6 @@
 using Android.Content;
 using Android.Graphics.Drawables;
+using MibeNor.Classes.Static;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -14,7 +15,7 @@ namespace MibeNor.Droid
         {
             base.OnElementChanged(e);
             // Only the text colour changes; the background stays the platform default.
-            Control.SetTextColor(Color.FromHex("#FEE5D9").ToAndroid());
+            Control.SetTextColor(Color.FromHex(Constants.SecondaryColor).ToAndroid());
         }
     }
 }

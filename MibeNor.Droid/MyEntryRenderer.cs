@@ -1,4 +1,5 @@
 using Android.Content;
+using MibeNor.Classes.Static;
 using MibeNor.CustomViews;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -35,7 +36,7 @@ namespace MibeNor.Droid
             }
             if (entry.HasGrayBackround)
             {
-                Control.Background.SetColorFilter(Color.FromHex("#77726F").ToAndroid(), Android.Graphics.PorterDuff.Mode.SrcAtop);
+                Control.Background.SetColorFilter(Color.FromHex(Constants.FourthColor).ToAndroid(), Android.Graphics.PorterDuff.Mode.SrcAtop);
                 // Setting the background resource replaces the drawable that was just tinted, so
                 // the colour filter is not kept.
                 Control.SetBackgroundResource(Resource.Drawable.entry);
@@ -44,7 +45,7 @@ namespace MibeNor.Droid
             if (e.NewElement.IsEnabled == false)
             {
                 // Disabled entries get black text in place of the platform's dimmed colour.
-                Control.SetTextColor(Color.FromHex("#000000").ToAndroid());
+                Control.SetTextColor(Color.FromHex(Constants.BlackColor).ToAndroid());
             }
         }
     }

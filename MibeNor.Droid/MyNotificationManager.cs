@@ -22,17 +22,17 @@ namespace MibeNor.Droid
         {
             try
             {
-                var hub = new WindowsAzure.Messaging.NotificationHub("MibeNorNotificationService", "Endpoint=sb://notifications.example/;SharedAccessKeyName=DefaultListenSharedAccessSignature;SharedAccessKey=YOUR_SHARED_ACCESS_KEY", MainActivity.Instance);
+                var hub = new WindowsAzure.Messaging.NotificationHub(Constants.NotificationHubName, "Endpoint=sb://notifications.example/;SharedAccessKeyName=DefaultListenSharedAccessSignature;SharedAccessKey=YOUR_SHARED_ACCESS_KEY", MainActivity.Instance);
                 // The template is registered with the handle from this native registration, so the
                 // template call must come second.
                 var reg = hub.Register(token, tags);
                 var registration = hub.RegisterTemplate(reg.PNSHandle,
                     "defaultTemplate", Constants.FCMTemplateBody, tags);
-                MessagingCenter.Send<string[]>(tags, "TagsRegistered");
+                MessagingCenter.Send<string[]>(tags, Constants.TagsRegistered);
             }
             catch (Exception ex)
             {
-                MessagingCenter.Send<string>(ex.Message, "ErrorRegistering");
+                MessagingCenter.Send<string>(ex.Message, Constants.ErrorRegistering);
             }
         }
 
@@ -40,18 +40,18 @@ namespace MibeNor.Droid
         {
             try
             {
-                var hub = new WindowsAzure.Messaging.NotificationHub("MibeNorNotificationService", "Endpoint=sb://notifications.example/;SharedAccessKeyName=DefaultListenSharedAccessSignature;SharedAccessKey=YOUR_SHARED_ACCESS_KEY", MainActivity.Instance);
+                var hub = new WindowsAzure.Messaging.NotificationHub(Constants.NotificationHubName, "Endpoint=sb://notifications.example/;SharedAccessKeyName=DefaultListenSharedAccessSignature;SharedAccessKey=YOUR_SHARED_ACCESS_KEY", MainActivity.Instance);
                 // Registering with null tags replaces the earlier registration, leaving the device
                 // with no topics.
                 var reg = hub.Register(token, (string[])null);
                 var registration = hub.RegisterTemplate(reg.PNSHandle,
                     "defaultTemplate", Constants.FCMTemplateBody, (string[])null);
                 // Subscribers get an empty array, never null, when all tags are cleared.
-                MessagingCenter.Send<string[]>(new string[] { }, "TagsRegistered");
+                MessagingCenter.Send<string[]>(new string[] { }, Constants.TagsRegistered);
             }
             catch (Exception ex)
             {
-                MessagingCenter.Send<string>(ex.Message, "ErrorRegistering");
+                MessagingCenter.Send<string>(ex.Message, Constants.ErrorRegistering);
             }
         }
     }

@@ -1,5 +1,6 @@
 using Android.Content;
 using Android.Graphics.Drawables;
+using MibeNor.Classes.Static;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -16,8 +17,8 @@ namespace MibeNor.Droid
             // the element is replaced.
             if (e.OldElement != null || e.NewElement != null)
             {
-                Control.SetHintTextColor(Color.FromHex("#FFFFFF").ToAndroid());
-                Control.SetTextColor(Color.FromHex("#FEE5D9").ToAndroid());
+                Control.SetHintTextColor(Color.FromHex(Constants.WhiteColor).ToAndroid());
+                Control.SetTextColor(Color.FromHex(Constants.SecondaryColor).ToAndroid());
 
                 var editText = new GradientDrawable();
                 editText.SetColor((int)Android.Graphics.Color.Transparent);

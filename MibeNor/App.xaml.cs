@@ -51,7 +51,7 @@ namespace MibeNor
 
         private void RegisterToMessagingCenter()
         {
-            MessagingCenter.Subscribe<string>(this, "TokenRegistered", async (token) =>
+            MessagingCenter.Subscribe<string>(this, Constants.TokenRegistered, async (token) =>
             {
                 // Blank tokens are ignored, so nothing empty is ever written to the database.
                 if (!string.IsNullOrWhiteSpace(token))
@@ -62,7 +62,7 @@ namespace MibeNor
 
             // MessagingCenter delivers a null array as-is; it is replaced with an empty one so the
             // stored tags and Constants.SubscriptionTags never hold null.
-            MessagingCenter.Subscribe<string[]>(this, "TagsRegistered", async (tags) =>
+            MessagingCenter.Subscribe<string[]>(this, Constants.TagsRegistered, async (tags) =>
             {
                 if (tags == null)
                 {
@@ -75,11 +75,11 @@ namespace MibeNor
                 await DBHelper.Instance.UpdateRegisteredTag(tags);
             });
 
-            MessagingCenter.Subscribe<string>(this, "ErrorRegistering", (errorMessage) =>
+            MessagingCenter.Subscribe<string>(this, Constants.ErrorRegistering, (errorMessage) =>
             {
             });
 
-            MessagingCenter.Subscribe<string>(this, "ErrorUnregistering", (errorMessage) =>
+            MessagingCenter.Subscribe<string>(this, Constants.ErrorUnregistering, (errorMessage) =>
             {
             });
         }

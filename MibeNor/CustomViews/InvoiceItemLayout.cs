@@ -132,10 +132,10 @@ namespace MibeNor.CustomViews
                 VerticalTextAlignment = TextAlignment.Start,
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                 FontAttributes = FontAttributes.Italic,
-                TextColor = Color.FromHex("#F37B2F"),
+                TextColor = Color.FromHex(Constants.PrimaryColor),
             };
 
-            itemTotalGrand.SetBinding(Label.TextProperty, "TotalGrand", stringFormat: "€{0:F2}");
+            itemTotalGrand.SetBinding(Label.TextProperty, "TotalGrand", stringFormat: Constants.PRICE_FORMAT);
             Children.Add(itemTotalGrand, 2, 0);
             // The total spans the name and quantity rows in the right-hand column.
             Grid.SetRowSpan(itemTotalGrand, 2);

@@ -1,4 +1,5 @@
 using MibeNor.Classes.Common;
+using MibeNor.Classes.Static;
 using MibeNor.Resources;
 using Xamarin.Forms;
 
@@ -127,14 +128,14 @@ namespace MibeNor.CustomViews
                 VerticalOptions = LayoutOptions.Start,
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                 FontAttributes = FontAttributes.Italic,
-                TextColor = Color.FromHex("#F37B2F")
+                TextColor = Color.FromHex(Constants.PrimaryColor)
             };
             // The binding format prefixes the euro sign and keeps two decimals, e.g. 12.5 shows as
             // "€12.50".
             grandTotalWithoutDiscount.SetBinding(
                 Label.TextProperty,
                 "TotalGrandWithoutDiscount",
-                stringFormat: "€{0:F2}");
+                stringFormat: Constants.PRICE_FORMAT);
 
             Children.Add(grandTotalWithoutDiscount, 2, 0);
         }
@@ -147,12 +148,12 @@ namespace MibeNor.CustomViews
                 VerticalOptions = LayoutOptions.Start,
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                 FontAttributes = FontAttributes.Italic,
-                TextColor = Color.FromHex("#F37B2F")
+                TextColor = Color.FromHex(Constants.PrimaryColor)
             };
             discount.SetBinding(
                 Label.TextProperty,
                 "TotalDiscount",
-                stringFormat: "€{0:F2}");
+                stringFormat: Constants.PRICE_FORMAT);
 
             Children.Add(discount, 2, 1);
         }
@@ -165,12 +166,12 @@ namespace MibeNor.CustomViews
                 VerticalOptions = LayoutOptions.Start,
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)),
                 FontAttributes = FontAttributes.Italic,
-                TextColor = Color.FromHex("#F37B2F")
+                TextColor = Color.FromHex(Constants.PrimaryColor)
             };
             grandTotal.SetBinding(
                 Label.TextProperty,
                 "TotalGrand",
-                stringFormat: "€{0:F2}");
+                stringFormat: Constants.PRICE_FORMAT);
 
             // Same row rule as the total caption, so the amount sits beside its caption.
             Children.Add(grandTotal, 2, HasDiscount ? 2 : 0);

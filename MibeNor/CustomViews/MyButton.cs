@@ -11,8 +11,8 @@ namespace MibeNor.CustomViews
         public MyButton()
         {
             WidthRequest = DeviceHelper.ButtonsMaxWidth;
-            BackgroundColor = Color.FromHex("#77726F");
-            TextColor = Color.FromHex("#FFFFFF");
+            BackgroundColor = Color.FromHex(Constants.FourthColor);
+            TextColor = Color.FromHex(Constants.ButtonTextColor);
             CornerRadius = 15;
         }
     }

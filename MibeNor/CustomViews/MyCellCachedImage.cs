@@ -24,8 +24,8 @@ namespace MibeNor.CustomViews
 
             WidthRequest = newWidth;
             HeightRequest = newWidth;
-            LoadingPlaceholder = "loading";
-            ErrorPlaceholder = "error";
+            LoadingPlaceholder = Constants.ImageLoading;
+            ErrorPlaceholder = Constants.ImageError;
         }
     }
 }

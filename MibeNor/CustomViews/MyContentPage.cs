@@ -1,3 +1,4 @@
+using MibeNor.Classes.Static;
 using Xamarin.Forms;
 
 namespace MibeNor.CustomViews
@@ -66,7 +67,7 @@ namespace MibeNor.CustomViews
 
         protected MyContentPage()
         {
-            BackgroundColor = Color.FromHex("#FEE5D9");
+            BackgroundColor = Color.FromHex(Constants.SecondaryColor);
 
             // A MainPage that is not a NavigationPage makes this cast throw. A null MainPage
             // leaves only the page background set.
@@ -75,8 +76,8 @@ namespace MibeNor.CustomViews
             {
                 return;
             }
-            navigationPage.BarBackgroundColor = Color.FromHex("#F37B2F");
-            navigationPage.BarTextColor = Color.FromHex("#FEE5D9");
+            navigationPage.BarBackgroundColor = Color.FromHex(Constants.PrimaryColor);
+            navigationPage.BarTextColor = Color.FromHex(Constants.SecondaryColor);
         }
     }
 }

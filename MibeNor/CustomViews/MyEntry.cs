@@ -30,12 +30,12 @@ namespace MibeNor.CustomViews
                 hasGrayBackround = value;
                 if (value)
                 {
-                    PlaceholderColor = Color.FromHex("#FFFFFF");
-                    TextColor = Color.FromHex("#FEE5D9");
+                    PlaceholderColor = Color.FromHex(Constants.WhiteColor);
+                    TextColor = Color.FromHex(Constants.SecondaryColor);
 
                     if (DeviceHelper.IsiOS)
                     {
-                        BackgroundColor = Color.FromHex("#77726F");
+                        BackgroundColor = Color.FromHex(Constants.FourthColor);
                     }
                 }
                 OnPropertyChanged();
@@ -88,7 +88,7 @@ namespace MibeNor.CustomViews
                 {
                     return;
                 }
-                TextColor = Color.FromHex("#F37B2F");
+                TextColor = Color.FromHex(Constants.PrimaryColor);
                 FontAttributes = FontAttributes.Bold;
             }
         }
@@ -101,8 +101,8 @@ namespace MibeNor.CustomViews
 
         void ResetColors()
         {
-            PlaceholderColor = Color.FromHex("#77726F");
-            TextColor = Color.FromHex("#000000");
+            PlaceholderColor = Color.FromHex(Constants.FourthColor);
+            TextColor = Color.FromHex(Constants.BlackColor);
             FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Entry));
         }
     }

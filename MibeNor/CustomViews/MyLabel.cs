@@ -45,11 +45,11 @@ namespace MibeNor.CustomViews
             {
                 if (value)
                 {
-                    TextColor = Color.FromHex("#323232");
+                    TextColor = Color.FromHex(Constants.PointLabelColor);
                 }
                 else
                 {
-                    TextColor = Color.FromHex("#77726F");
+                    TextColor = Color.FromHex(Constants.FourthColor);
                 }
             }
         }
@@ -62,7 +62,7 @@ namespace MibeNor.CustomViews
                 {
                     // Only true has an effect; false does not remove an existing shadow.
                     IsDropShadow = true;
-                    DropShadowColor = Color.FromHex("#77726F");
+                    DropShadowColor = Color.FromHex(Constants.FourthColor);
                 }
             }
         }
@@ -90,7 +90,7 @@ namespace MibeNor.CustomViews
 
         public MyLabel()
         {
-            TextColor = Color.FromHex("#77726F");
+            TextColor = Color.FromHex(Constants.FourthColor);
             FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
         }
     }

@@ -1,3 +1,4 @@
+using MibeNor.Classes.Static;
 using Xamarin.Forms;
 
 namespace MibeNor.CustomViews
@@ -9,7 +10,7 @@ namespace MibeNor.CustomViews
     {
         public MyPicker()
         {
-            TextColor = Color.FromHex("#FFFFFF");
+            TextColor = Color.FromHex(Constants.WhiteColor);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using MibeNor.Classes.Static;
 using MibeNor.DbModels;
 using SQLite;
 
@@ -40,7 +41,7 @@ namespace MibeNor.Helpers
         {
             // The database file lives in the app's local data folder and persists across launches.
             var databasePath = System.IO.Path.Combine(
-                 Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MibeNor.db3");
+                 Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Constants.AppDatabase);
             _database = new SQLiteAsyncConnection(databasePath);
         }
 

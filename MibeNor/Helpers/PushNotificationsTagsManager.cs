@@ -61,14 +61,14 @@ namespace MibeNor.Helpers
         private void SetupCustomerTags()
         {
             var tags = new List<string>();
-            tags.Add($"CustomerCode_{LogInManager.Customer.CustomerCode365}");
+            tags.Add($"{Constants.CustomerCodeTag}{LogInManager.Customer.CustomerCode365}");
 
             // Any gender value other than "M" (case-insensitive), including an empty one, is
             // tagged as female.
-            if (LogInManager.Customer.GenderApiValue.ToUpper() == "M") tags.Add($"Gender_MALE");
-            else tags.Add($"Gender_FEMALE");
+            if (LogInManager.Customer.GenderApiValue.ToUpper() == Constants.ApiGenderMale) tags.Add(Constants.GenderMaleTag);
+            else tags.Add(Constants.GenderFemaleTag);
 
-            tags.Add($"Town_{LogInManager.Customer.Town.ToUpper()}");
+            tags.Add($"{Constants.Town}{LogInManager.Customer.Town.ToUpper()}");
 
             var pointsAvailable = "";
             // Tiers: balance up to 300 is blue, 301 to 600 silver, above 600 gold. A balance of
@@ -76,27 +76,27 @@ namespace MibeNor.Helpers
             if (LogInManager.Customer.PointsBalance <= 300) pointsAvailable = "blue";
             else if (LogInManager.Customer.PointsBalance <= 600) pointsAvailable = "silver";
             else if (LogInManager.Customer.PointsBalance >= 601) pointsAvailable = "gold";
-            tags.Add($"Points_{pointsAvailable.ToUpper()}");
+            tags.Add($"{Constants.Points}{pointsAvailable.ToUpper()}");
 
-            if (!LogInManager.Customer.IsCompany) tags.Add($"Type_CUSTOMER");
-            else tags.Add($"Type_COMPANY");
+            if (!LogInManager.Customer.IsCompany) tags.Add(Constants.TypeCustomerTag);
+            else tags.Add(Constants.TypeCompanyTag);
 
             // Birth date tags and the age range are added only when the stored value parses;
             // otherwise they are left out.
             if (DateTime.TryParse(LogInManager.Customer.DateOfBirthApiValue, out DateTime dateOfBirth))
             {
-                tags.Add($"DOBDate_{dateOfBirth.Day}");
-                tags.Add($"DOBMonth_{dateOfBirth.Month}");
-                tags.Add($"DOBYear_{dateOfBirth.Year}");
+                tags.Add($"{Constants.DateOfBirthDateTag}{dateOfBirth.Day}");
+                tags.Add($"{Constants.DateOfBirthMonthTag}{dateOfBirth.Month}");
+                tags.Add($"{Constants.DateOfBirthYearTag}{dateOfBirth.Year}");
 
                 // Age counts calendar years only, so someone born in December 2000 is 25 for all
                 // of 2025, even before the birthday.
                 var age = DateTime.Now.Date.Year - dateOfBirth.Date.Year;
-                if (age <= 25) tags.Add($"AgeRange_25");
-                else if (age <= 35) tags.Add($"AgeRange_35");
-                else if (age <= 45) tags.Add($"AgeRange_45");
-                else if (age <= 55) tags.Add($"AgeRange_55");
-                else tags.Add($"AgeRange_MORE");
+                if (age <= 25) tags.Add(Constants.AgeRange25Tag);
+                else if (age <= 35) tags.Add(Constants.AgeRange35Tag);
+                else if (age <= 45) tags.Add(Constants.AgeRange45Tag);
+                else if (age <= 55) tags.Add(Constants.AgeRange55Tag);
+                else tags.Add(Constants.AgeRangeMoreTag);
             }
             Constants.SubscriptionTags = tags.ToArray();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using MibeNor.Classes.Static;
 using MibeNor.Resources;
 using Xamarin.Forms;
 
@@ -19,7 +20,7 @@ namespace MibeNor.ValueConverters
             {
                 return AppStrings.DateOfBirth;
             }
-            return date.ToString("dd/MM/yyyy");
+            return date.ToString(Constants.DATE_FORMAT);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

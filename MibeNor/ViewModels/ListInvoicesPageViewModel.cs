@@ -88,8 +88,8 @@ namespace MibeNor.ViewModels
                 {
                     InvoiceNumber    = header.InvoiceNo365,
                     InvoiceQrContent = header.InvoiceNo365,
-                    InvoiceDate      = header.InvoiceDateUtc0.ToLocalTime().ToString("dd/MM/yyyy"),
-                    InvoiceTime      = header.InvoiceDateUtc0.ToLocalTime().ToString("HH:mm"),
+                    InvoiceDate      = header.InvoiceDateUtc0.ToLocalTime().ToString(Constants.DATE_FORMAT),
+                    InvoiceTime      = header.InvoiceDateUtc0.ToLocalTime().ToString(Constants.TIME_FORMAT),
                     InvoiceType      = header.InvoiceType,
                     PointsEarned     = header.PointsEarned,
                     PointsSpend      = header.PointsRedeemed,

@@ -199,9 +199,9 @@ namespace MibeNor.ViewModels
             QrCodeContent = LogInManager.Customer.CustomerCode365;
             // Fixed redeem tiers: 500 points give 10 €, 750 give 15 € and 1000 give 20 €. The
             // format string takes the points, the currency sign and the amount in that order.
-            RedeemVoucher1 = string.Format(AppStrings.RedeemPointsInstructionsWithBinding, "500", "€", "10");
-            RedeemVoucher2 = string.Format(AppStrings.RedeemPointsInstructionsWithBinding, "750", "€", "15");
-            RedeemVoucher3 = string.Format(AppStrings.RedeemPointsInstructionsWithBinding, "1000", "€", "20");
+            RedeemVoucher1 = string.Format(AppStrings.RedeemPointsInstructionsWithBinding, Constants.Voucher1Points, Constants.CurencyIndicator, Constants.Voucher1Value);
+            RedeemVoucher2 = string.Format(AppStrings.RedeemPointsInstructionsWithBinding, Constants.Voucher2Points, Constants.CurencyIndicator, Constants.Voucher2Value);
+            RedeemVoucher3 = string.Format(AppStrings.RedeemPointsInstructionsWithBinding, Constants.Voucher3Points, Constants.CurencyIndicator, Constants.Voucher3Value);
             // This call is async void and is not awaited, so the rank rows may fill in after this
             // method has returned.
             InitCustomerLoyaltyRank();
@@ -240,18 +240,18 @@ namespace MibeNor.ViewModels
                 {
                     case 0:
                         Rank1Name = rank.LoyaltyMemberTypeName;
-                        Rank1Image = userCanBeInRank ? "fillbox" : "emptybox";
+                        Rank1Image = userCanBeInRank ? Constants.ImageBoxFill : Constants.ImageBoxEmpty;
                         break;
 
                     case 1:
                         // The leading spaces indent the second and third rank names in the layout.
                         Rank2Name = "    " + rank.LoyaltyMemberTypeName;
-                        Rank2Image = userCanBeInRank ? "fillbox" : "emptybox";
+                        Rank2Image = userCanBeInRank ? Constants.ImageBoxFill : Constants.ImageBoxEmpty;
                         break;
 
                     case 2:
                         Rank3Name = "    " + rank.LoyaltyMemberTypeName;
-                        Rank3Image = userCanBeInRank ? "fillbox" : "emptybox";
+                        Rank3Image = userCanBeInRank ? Constants.ImageBoxFill : Constants.ImageBoxEmpty;
                         break;
                 }
             }
@@ -261,9 +261,9 @@ namespace MibeNor.ViewModels
             if (!rankWasSet && ranks.Length > 0)
             {
                 if (CustomerPointsEver < ranks[0].PointsFrom)
-                    Rank1Image = "fillbox";
+                    Rank1Image = Constants.ImageBoxFill;
                 else if (ranks.Length > 2 && CustomerPointsEver > ranks[2].PointsTo)
-                    Rank3Image = "fillbox";
+                    Rank3Image = Constants.ImageBoxFill;
             }
 
             // Set only after the names and images are assigned, so the rows never show

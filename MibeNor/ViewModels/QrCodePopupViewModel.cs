@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using MibeNor.Classes.Static;
 
 namespace MibeNor.ViewModels
 {
@@ -106,11 +107,11 @@ namespace MibeNor.ViewModels
             ImageUrl = imageUrl;
             if (string.IsNullOrWhiteSpace(invoiceNumber))
             {
-                LoadingUrl = "loadingwhite";
+                LoadingUrl = Constants.ImageLoadingWhite;
             }
             else
             {
-                LoadingUrl = "loading";
+                LoadingUrl = Constants.ImageLoading;
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using MibeNor.Classes.ApiClasses;
+using MibeNor.Classes.Static;
 using MibeNor.Resources;
 
 namespace MibeNor.ViewModels
@@ -64,8 +65,8 @@ namespace MibeNor.ViewModels
             this.Email = customer.Email;
             // ToUpper makes "m" and "M" match; a null GenderApiValue throws here, and any other
             // value leaves both flags false.
-            this.IsMale = customer.GenderApiValue.ToUpper() == "M";
-            this.IsFemale = customer.GenderApiValue.ToUpper() == "F";
+            this.IsMale = customer.GenderApiValue.ToUpper() == Constants.ApiGenderMale;
+            this.IsFemale = customer.GenderApiValue.ToUpper() == Constants.ApiGenderFemale;
             this.Cat1 = customer.Category1;
             this.Cat2 = customer.category_2_code_365;
             this.LoyaltyFactor = customer.LoyaltyFactor;

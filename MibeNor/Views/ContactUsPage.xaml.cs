@@ -133,7 +133,7 @@ namespace MibeNor.Views
             {
                 try
                 {
-                    Device.OpenUri(new Uri("fb://page/000000000000000"));
+                    Device.OpenUri(new Uri(Constants.FacebookAppAddress));
 
                 }
                 catch
@@ -143,9 +143,9 @@ namespace MibeNor.Views
             }
             else
             {
-                if (DependencyService.Get<IUriHandler>().CanOpenUrl("fb://page/?id=000000000000000"))
+                if (DependencyService.Get<IUriHandler>().CanOpenUrl(Constants.FacebookAppAddressIos))
                 {
-                    Device.OpenUri(new Uri("fb://page/?id=000000000000000"));
+                    Device.OpenUri(new Uri(Constants.FacebookAppAddressIos));
                 }
                 else
                 {
@@ -183,7 +183,7 @@ namespace MibeNor.Views
 
         private void ImgGarsalin_OnTapped(object sender, EventArgs e)
         {
-            Device.OpenUri(new Uri("http://www.vendor.example/en/"));
+            Device.OpenUri(new Uri(Constants.GarsalinWebAddress));
 
         }
 

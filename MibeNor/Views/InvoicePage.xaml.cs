@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Services;
 using MibeNor.Views.PopupViews;
+using MibeNor.Classes.Static;
 
 using Invoice = MibeNor.Classes.Common.CustomerInvoice;
 
@@ -46,7 +47,7 @@ namespace MibeNor.Views
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.Start,
                     HeightRequest = 5,
-                    Color = Color.FromHex("#FCC4A5")
+                    Color = Color.FromHex(Constants.ThirdColor)
                 });
             }
 

@@ -128,7 +128,7 @@ namespace MibeNor.Views
 
         private void ImgGarsalin_OnTapped(object sender, EventArgs e)
         {
-            Device.OpenUri(new Uri("http://www.vendor.example/en/"));
+            Device.OpenUri(new Uri(Constants.GarsalinWebAddress));
         }
         #endregion
     }

@@ -35,7 +35,7 @@ namespace MibeNor.Views
             // here.
             if (MibeNor.Classes.Static.DeviceHelper.IsiOS)
             {
-                MessagingCenter.Subscribe<string> (this, "NotificationRequestedWebUrl", (requestedUrl) =>
+                MessagingCenter.Subscribe<string> (this, C.Constants.NotificationRequestedWebUrl, (requestedUrl) =>
                 {
                     if (string.IsNullOrWhiteSpace (requestedUrl))
                         return;
@@ -43,7 +43,7 @@ namespace MibeNor.Views
                     Device.OpenUri (new System.Uri (requestedUrl));
                 });
 
-                MessagingCenter.Subscribe<string> (this, "NotificationRequestedPage", async (requestedPage) =>
+                MessagingCenter.Subscribe<string> (this, C.Constants.NotificationRequestedPage, async (requestedPage) =>
                 {
                     if (string.IsNullOrWhiteSpace (requestedPage))
                         return;

@@ -173,6 +173,6 @@ namespace MibeNor.Views
         // Used when coming from a push notification. We want the main page when user hits navigation bar back button
         private void AddMainPageBeforeActivePage() => Navigation.InsertPageBefore(new MainPage(), Navigation.NavigationStack.Last());
 
-        private void ImgGarsalin_OnTapped(object sender, EventArgs e) => Device.OpenUri(new System.Uri("http://www.vendor.example/en/"));
+        private void ImgGarsalin_OnTapped(object sender, EventArgs e) => Device.OpenUri(new System.Uri(Constants.GarsalinWebAddress));
     }
 }

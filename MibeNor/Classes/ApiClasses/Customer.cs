@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json;
 using PropertyChanged;
+using MibeNor.Classes.Static;
 using MibeNor.Resources;
 
 namespace MibeNor.Classes.ApiClasses
@@ -100,7 +101,7 @@ namespace MibeNor.Classes.ApiClasses
                 if (string.IsNullOrWhiteSpace(gender))
                     return null;
 
-                return gender.ToUpper() == "M" ? AppStrings.Male : AppStrings.Female;
+                return gender.ToUpper() == Constants.ApiGenderMale ? AppStrings.Male : AppStrings.Female;
             }
             set
             {
@@ -127,7 +128,7 @@ namespace MibeNor.Classes.ApiClasses
                 // Parses with the device's current culture and throws on text it cannot read; for
                 // example "1990-05-17" is shown as "17/05/1990".
                 var dt = Convert.ToDateTime(dateOfBirth);
-                return dt.ToString("dd/MM/yyyy");
+                return dt.ToString(Constants.DATE_FORMAT);
             }
             set
             {

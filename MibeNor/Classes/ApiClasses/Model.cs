@@ -184,7 +184,7 @@ namespace MibeNor.Classes.ApiClasses
         _priceFormat.Spans.Add(new Span
         {
           TextDecorations = TextDecorations.Strikethrough,
-          Text = string.Format("€{0:F2}", PriceIncl1)
+          Text = string.Format(Constants.PRICE_FORMAT, PriceIncl1)
         });
 
         // Level 3 incl. price in red on a new line as the sale price; the "\n" puts it under the
@@ -192,7 +192,7 @@ namespace MibeNor.Classes.ApiClasses
         _priceFormat.Spans.Add(new Span
         {
           TextColor = Color.Red,
-          Text = "\n" + string.Format("€{0:F2}", PriceIncl3)
+          Text = "\n" + string.Format(Constants.PRICE_FORMAT, PriceIncl3)
         });
 
         return _priceFormat;

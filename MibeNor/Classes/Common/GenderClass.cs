@@ -1,3 +1,4 @@
+using MibeNor.Classes.Static;
 using MibeNor.Resources;
 using System.Collections.Generic;
 
@@ -15,8 +16,8 @@ namespace MibeNor.Classes.Common
             return new List<GenderClass>
             {
                 new GenderClass {GenderCode = null, GenderName = AppStrings.SelectGender},
-                new GenderClass {GenderCode = "M", GenderName = AppStrings.Male},
-                new GenderClass {GenderCode = "F", GenderName = AppStrings.Female},
+                new GenderClass {GenderCode = Constants.ApiGenderMale, GenderName = AppStrings.Male},
+                new GenderClass {GenderCode = Constants.ApiGenderFemale, GenderName = AppStrings.Female},
             };
         }
     }

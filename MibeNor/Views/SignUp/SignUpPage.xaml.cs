@@ -178,7 +178,7 @@ namespace MibeNor.Views.SignUp
 				return;
 			}
 			
-			var sexString = ViewModel.IsMale ? "M" : "F";
+			var sexString = ViewModel.IsMale ? Constants.ApiGenderMale : Constants.ApiGenderFemale;
 			var dayString = "100"; //Users without birth day have the character 100
 			var birthDayDate = ViewModel.Bdate;
             // A date outside the picker's allowed range is treated as "not chosen" and sent as
@@ -299,7 +299,7 @@ namespace MibeNor.Views.SignUp
 			customerToRegister.FirstName = ViewModel.Name;
 			customerToRegister.LastName = ViewModel.Sname;
 			customerToRegister.DateOfBirth = birthDayString;
-			customerToRegister.Gender = ViewModel.IsMale ? "M" : "F";
+			customerToRegister.Gender = ViewModel.IsMale ? Constants.ApiGenderMale : Constants.ApiGenderFemale;
 			customerToRegister.Email = ViewModel.Email;
 			customerToRegister.Tel1 = customerToRegister.Sms = telephone;
 
