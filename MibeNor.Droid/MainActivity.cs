@@ -137,7 +137,7 @@ namespace MibeNor.Droid
         private bool IsPlayServiceAvailable()
         {
             int resultCode = GoogleApiAvailability.Instance.IsGooglePlayServicesAvailable(this);
-            return resultCode == ConnectionResult.Success ? true : false;
+            return resultCode == ConnectionResult.Success;
         }
 
         private void CreateNotificationChannel()

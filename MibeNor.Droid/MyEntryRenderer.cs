@@ -23,10 +23,8 @@ namespace MibeNor.Droid
             if (e.OldElement != null) return;
 
             // Changes apply only to the first element attached to this renderer.
-            var nativeTextField = Control;
-
             if (e.NewElement.HorizontalTextAlignment == TextAlignment.Center)
-                nativeTextField.Gravity = Android.Views.GravityFlags.CenterHorizontal;
+                Control.Gravity = Android.Views.GravityFlags.CenterHorizontal;
 
             // The hard cast requires every Entry rendered here to be a MyEntry.
             var entry = (MyEntry)e.NewElement;

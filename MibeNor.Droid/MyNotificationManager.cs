@@ -26,7 +26,7 @@ namespace MibeNor.Droid
                 // The template is registered with the handle from this native registration, so the
                 // template call must come second.
                 var reg = hub.Register(token, tags);
-                var registration = hub.RegisterTemplate(reg.PNSHandle,
+                hub.RegisterTemplate(reg.PNSHandle,
                     "defaultTemplate", Constants.FCMTemplateBody, tags);
                 MessagingCenter.Send<string[]>(tags, Constants.TagsRegistered);
             }
@@ -44,7 +44,7 @@ namespace MibeNor.Droid
                 // Registering with null tags replaces the earlier registration, leaving the device
                 // with no topics.
                 var reg = hub.Register(token, (string[])null);
-                var registration = hub.RegisterTemplate(reg.PNSHandle,
+                hub.RegisterTemplate(reg.PNSHandle,
                     "defaultTemplate", Constants.FCMTemplateBody, (string[])null);
                 // Subscribers get an empty array, never null, when all tags are cleared.
                 MessagingCenter.Send<string[]>(new string[] { }, Constants.TagsRegistered);

@@ -8,8 +8,7 @@ namespace MibeNor.Extensions
 	{
 		public static string EncodeString(this string val)
 		{
-			var valBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(val));
-			return valBase64;
+			return Convert.ToBase64String(Encoding.UTF8.GetBytes(val));
 		}
 
 		public static string DecodeString(this string val)

@@ -278,12 +278,11 @@ namespace MibeNor.Helpers
                 //For more, than 150 seconds need for server operation
                 client.Timeout = TimeSpan.FromSeconds(200);
             }
-            var baseUrl = BaseUrl;
 
             T result;
             try
             {
-                using var response = await client.GetAsync(baseUrl + methodWithParameters);
+                using var response = await client.GetAsync(BaseUrl + methodWithParameters);
                 result = await HandleResponse<T>(response);
             }
             catch (Exception e)
@@ -319,10 +318,9 @@ namespace MibeNor.Helpers
         /// </summary>
         private async Task<T> SendAsync<T>(HttpMethod methodType, string method, string jsonData, bool longTask) where T : NewApiResponse, new()
         {
-            var baseUrl = BaseUrl;
             using var client = new HttpClient
             {
-                BaseAddress = new Uri(baseUrl)
+                BaseAddress = new Uri(BaseUrl)
             };
 
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -364,7 +362,7 @@ namespace MibeNor.Helpers
         /// </summary>
         private static string HideToken(string text)
         {
-            var token = Convert.ToString(LogInManager.GetToken());
+            var token = LogInManager.GetToken();
             if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(token))
             {
                 return text;
@@ -389,16 +387,15 @@ namespace MibeNor.Helpers
                     // Otherwise parsing falls through to the T deserialization below.
                     if (jsonObj?.ResponseCode != null || jsonObj?.ResponseId != null || jsonObj?.ResponseMsg != null)
                     {
-                        var objectToReturn = new T
+                        return new T
                         {
                             ApiResponse = jsonObj
                         };
-                        return objectToReturn;
                     }
                 }
                 return JsonConvert.DeserializeObject<T>(await response.Content.ReadAsStringAsync());
             }
-            var dataObj = new T
+            return new T
             {
                 ApiResponse = new ApiResponse
                 {
@@ -407,7 +404,6 @@ namespace MibeNor.Helpers
                     ResponseId = ""
                 }
             };
-            return dataObj;
         }
 
         private async Task<T> HandleException<T>(Exception exception) where T : NewApiResponse, new()
@@ -417,7 +413,7 @@ namespace MibeNor.Helpers
             // A timeout is matched on the exception itself or its inner exception, the others on the
             // inner exception only. These checks run in order, so a later match overwrites an
             // earlier one.
-            if (exception is System.Threading.Tasks.TaskCanceledException || exception.InnerException is System.Threading.Tasks.TaskCanceledException)
+            if (exception is TaskCanceledException || exception.InnerException is TaskCanceledException)
             {
                 data = new ApiResponse
                 {

@@ -96,7 +96,7 @@ namespace MibeNor.ViewModels
                     StoreCode        = header.StoreCode365,
                     InvoiceTotals    = invoiceTotals,
                     InvoiceItems     = invoiceItems,
-                    InvoiceDateTime  = Convert.ToDateTime(header.InvoiceDateUtc0.ToLocalTime())
+                    InvoiceDateTime  = header.InvoiceDateUtc0.ToLocalTime()
                 };
 
                 cInvoices.Add(invoice);

@@ -117,8 +117,7 @@ namespace MibeNor.Classes.Static
                 };
             // Shuffles by giving each digit a random sort key. The order is new on every
             // enumeration.
-            var newarray = charArray.OrderBy(x => NextSecureRandom(int.MaxValue));
-            return newarray;
+            return charArray.OrderBy(x => NextSecureRandom(int.MaxValue));
         }
 
         /// <summary>

@@ -838,7 +838,7 @@ namespace MibeNor.Classes.Static
                 }
                 // Success
                 isSuccessfullyRegistered = true;
-                title = AppStrings.Success;;
+                title = AppStrings.Success;
             });
 
             return new SuccessResponse

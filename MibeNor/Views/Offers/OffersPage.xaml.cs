@@ -5,6 +5,7 @@ using MibeNor.Classes.Static;
 using MibeNor.Classes.UserToolsResponses;
 using MibeNor.Enums;
 using MibeNor.Extensions;
+using MibeNor.Resources;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -24,13 +25,13 @@ namespace MibeNor.Views.Offers
             switch (type)
             {
                 case OfferType.Men:
-                    ViewModel.InitTitle(global::MibeNor.Resources.AppStrings.Men);
+                    ViewModel.InitTitle(AppStrings.Men);
                     break;
                 case OfferType.Women:
-                    ViewModel.InitTitle(global::MibeNor.Resources.AppStrings.Women);
+                    ViewModel.InitTitle(AppStrings.Women);
                     break;
                 default:
-                    ViewModel.InitTitle(global::MibeNor.Resources.AppStrings.Kids);
+                    ViewModel.InitTitle(AppStrings.Kids);
                     break;
             }
         }
