@@ -1,5 +1,5 @@
-// Stands in for the app's back-office REST API: the endpoints of API.md §2–§3 (rows 1–18) over in-memory
-// data seeded from a JSON file. Every answer is the wrapped envelope {api_response:{response_code,...}}.
+// Stands in for the app's back-office REST API: the endpoints the app calls, over in-memory data seeded
+// from a JSON file. Every answer is the wrapped envelope {api_response:{response_code,...}}.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -99,7 +99,7 @@ sealed class Api(JObject db)
 
     static void ApplyCustomer(JObject target, JObject src)
     {
-        // A date of birth of "0001-01-01" is the app's "none picked" (API.md); it is stored blank.
+        // A date of birth of "0001-01-01" is the app's "none picked"; it is stored blank.
         foreach (var key in new[] { "first_name", "last_name", "gender", "date_of_birth", "tel_1", "sms", "email", "town",
                      "country_code_iso2", "store_code_365", "category_code_365", "category_2_code_365" })
             if (S(src, key) is { } v) target[key] = key == "gender" ? v.ToUpperInvariant() : key == "date_of_birth" && v == "0001-01-01" ? "" : v;
@@ -363,7 +363,7 @@ sealed class Api(JObject db)
         return JObject.Load(reader);
     }
 
-    // Query values arrive unescaped (API.md §1.3): '+' stays '+', and a '&' followed by something that is not a
+    // Query values arrive unescaped: '+' stays '+', and a '&' followed by something that is not a
     // known key is taken as part of the previous value.
     public static Dictionary<string, string> ParseQuery(string? query)
     {
