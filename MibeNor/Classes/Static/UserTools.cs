@@ -441,8 +441,8 @@ namespace MibeNor.Classes.Static
             await Task.Run(async () =>
             {
                 // Get Total Count
-                var pursingInvoicesJson = new JsonListInvoices(customerCode365);
-                var totalInvoicesCount = await Helper.PostGetListInvoicesCount(JsonConvert.SerializeObject(pursingInvoicesJson));
+                var listInvoicesJson = new JsonListInvoices(customerCode365);
+                var totalInvoicesCount = await Helper.PostGetListInvoicesCount(JsonConvert.SerializeObject(listInvoicesJson));
                 if (totalInvoicesCount.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                 {
                     if (totalInvoicesCount.ApiResponse.ResponseCode == Constants.ApiResponse120 || totalInvoicesCount.ApiResponse.ResponseCode == Constants.ApiResponse20 ||
@@ -468,14 +468,14 @@ namespace MibeNor.Classes.Static
                 }
                 // Here begin getting invoices
                 // All pages are read, then only the most recent ones are kept
-                pursingInvoicesJson.SetOnlyCounted(false);
+                listInvoicesJson.SetOnlyCounted(false);
                 var count = 0;
                 // The loop advances by the page size, not by the rows actually received. For
                 // example, with 250 invoices and a page size of 100, pages are requested until
                 // count reaches 300, which makes three calls.
                 while (count < totalInvoices)
                 {
-                    var concreteInvoices = await Helper.PostGetListInvoices(JsonConvert.SerializeObject(pursingInvoicesJson));
+                    var concreteInvoices = await Helper.PostGetListInvoices(JsonConvert.SerializeObject(listInvoicesJson));
                     if (concreteInvoices.ApiResponse.ResponseCode != Constants.ApiResponseSuccess)
                     {
                         if (concreteInvoices.ApiResponse.ResponseCode == Constants.ApiResponse120 || concreteInvoices.ApiResponse.ResponseCode == Constants.ApiResponse20 ||
@@ -494,8 +494,8 @@ namespace MibeNor.Classes.Static
                         return;
                     }
                     invoices.AddRange(concreteInvoices.ListInvoices);
-                    pursingInvoicesJson.IncreasePageNumber();
-                    count += pursingInvoicesJson.GetPageSize();
+                    listInvoicesJson.IncreasePageNumber();
+                    count += listInvoicesJson.GetPageSize();
                 }
                 invoices = GetMostRecentInvoices(invoices, invoicesRequired);
             });

@@ -52,10 +52,9 @@ namespace MibeNor.Views.Recovery
 
             string phoneCode = ViewModel.SelectedPhoneCode;
 
-            long intCheck;
             // This only checks that the text parses as a long. A leading sign or a number past the
             // long range is rejected.
-            if (!long.TryParse(telephone, out intCheck))
+            if (!long.TryParse(telephone, out _))
             {
                 await this.ShowErrorMessage(AppStrings.IncorrectTelephoneFormat);
                 return;

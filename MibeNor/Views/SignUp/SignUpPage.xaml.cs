@@ -485,8 +485,8 @@ namespace MibeNor.Views.SignUp
 				return false;
 			}
 			
-			var regexOf = new Regex("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,})+)$");
-			var result = regexOf.Match(email);
+			var regex = new Regex("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,})+)$");
+			var result = regex.Match(email);
 			if (result.Success)
 			{
 				ViewModel.HasInvalidEmail = false;
