@@ -34,7 +34,7 @@ namespace MibeNor.Json.Classes
             get => pageSize != 0 ? pageSize : Constants.ApiMaximumPageSize;
             // Only 1 to 100 is kept; anything else becomes 100, not clamped, so 0 or 500 both give
             // 100.
-            set => pageSize = (value > 0 && value < 101) ? value : Constants.ApiMaximumPageSize;
+            set => pageSize = (value > 0 && value <= Constants.ApiMaximumPageSize) ? value : Constants.ApiMaximumPageSize;
         }
 
         /// <summary>

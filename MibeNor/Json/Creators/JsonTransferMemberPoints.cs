@@ -5,8 +5,8 @@ using MibeNor.Json.Classes;
 namespace MibeNor.Json.Creators
 {
     /// <summary>
-    /// Builds the body for a point transfer between two members, with the app code fixed to one
-    /// literal so callers cannot set it.
+    /// Builds the body for a point transfer between two members, with the app code fixed to
+    /// Constants.AppCodeIn365 so callers cannot set it.
     /// </summary>
     class JsonTransferMemberPoints : JsonStandard
     {
