@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Globalization;
 using PropertyChanged;
 using MibeNor.Classes.Static;
 using MibeNor.Extensions;
@@ -44,8 +45,8 @@ namespace MibeNor.ViewModels
             {
                 var store = LogInManager.AllStores[i];
 
-                if (double.TryParse(store.GpsLatitude, out var latitude) &&
-                    double.TryParse(store.GpsLongitude, out var longitude))
+                if (double.TryParse(store.GpsLatitude, NumberStyles.Float, CultureInfo.InvariantCulture, out var latitude) &&
+                    double.TryParse(store.GpsLongitude, NumberStyles.Float, CultureInfo.InvariantCulture, out var longitude))
                 {
                     var position = new Position(latitude, longitude);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Plugin.Permissions.Abstractions;
 using MibeNor.Classes.ApiClasses;
@@ -234,7 +235,7 @@ namespace MibeNor.Views
             for (int i = 0; i < LogInManager.AllStores?.Count; i++)
             {
                 var candidate = LogInManager.AllStores[i];
-                if (double.TryParse(candidate.GpsLatitude, out var lat) && double.TryParse(candidate.GpsLongitude, out var lon))
+                if (double.TryParse(candidate.GpsLatitude, NumberStyles.Float, CultureInfo.InvariantCulture, out var lat) && double.TryParse(candidate.GpsLongitude, NumberStyles.Float, CultureInfo.InvariantCulture, out var lon))
                 {
                     // Matches a store to the pin by coordinates within 0.001 degrees on each axis
                     // (roughly 110 m of latitude); the first store inside that box wins.
@@ -275,7 +276,7 @@ namespace MibeNor.Views
             {
                 // Anything other than Call is treated as Navigate, so directions use the pin
                 // position rather than the store's GPS strings.
-                Device.OpenUri(new Uri($"https://www.google.com/maps/dir/?api=1&destination={e.Position.Latitude},{e.Position.Longitude}&travelmode=driving"));
+                Device.OpenUri(new Uri(FormattableString.Invariant($"https://www.google.com/maps/dir/?api=1&destination={e.Position.Latitude},{e.Position.Longitude}&travelmode=driving")));
             }
         }
 

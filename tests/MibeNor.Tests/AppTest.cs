@@ -18,9 +18,9 @@ public abstract class AppTest : IDisposable
     }
 
     /// <summary>Logs in from the first screen, remembered, and waits for the main page.</summary>
-    protected Phone LoggedIn(string user = "99123456", string password = "secret1")
+    protected Phone LoggedIn(string user = "99123456", string password = "secret1", string arguments = "")
     {
-        var phone = Launch();
+        var phone = Launch(arguments: arguments);
         phone.Tap("Log in");
         phone.Type("Mobile number", user);
         phone.Type("Password", password);

@@ -5,9 +5,9 @@ namespace MibeNor.Tests;
 // The stores and contact page: map, store picker, location, call, navigate, mail, web and social.
 public class ContactTests : AppTest
 {
-    Phone OnContactPage(string answer)
+    Phone OnContactPage(string answer, string arguments = "")
     {
-        var phone = LoggedIn();
+        var phone = LoggedIn(arguments: arguments);
         phone.Tap("05 Contact us");
         phone.Wait("prompt: Allow MIBENOR to access this device's location?");
         phone.Do(answer);
@@ -61,5 +61,14 @@ public class ContactTests : AppTest
         Assert.Contains("shown: opened: https://www.store.example/", phone.Tap("store.example"));
         Assert.Contains("shown: opened: https://www.facebook.com/", phone.Tap("image: facebook"));
         Assert.Contains("shown: opened: https://www.instagram.com/", phone.Tap("image: instagram"));
+    }
+
+    [Fact]
+    public void OnAGreekPhoneTheStoreCoordinatesAreReadAndLinkedAsDecimals()
+    {
+        var phone = OnContactPage("deny", "--locale el_GR");
+        Assert.Contains("map centre: 34.6786, 33.0413", phone.Do("pick Store locator Limassol Marina"));
+        phone.Tap("info window");
+        Assert.Contains("destination=34.6786,33.0413&", phone.Tap("Navigate"));
     }
 }
